@@ -53,7 +53,7 @@ namespace ASCOM.DalroTix
         {
             get
             {
-                SharedResources gemcon = SharedResources.GetGemini(InstanceID);
+                GeminiManager gemcon = SharedResources.GetGemini(InstanceID);
                 return gemcon.FocusControllerInstance;
             }
         }
@@ -102,6 +102,7 @@ namespace ASCOM.DalroTix
                 "SetTempCompMode",
                 "GetTempComp",
                 "SetTempComp",
+                "GetTempCoeffName",
                 "SetTempCoeffName",
                 "GetDeviceType",
                 "SetDeviceType",

@@ -3,7 +3,7 @@ using ASCOM.DeviceInterface;
 using ASCOM.DalroTix.MultiInstance;
 using ASCOM.DalroTix.UI;
 using ASCOM.Utilities;
-using Jalrobex;
+using Optec;
 using DalroTix;
 using System;
 using System.Collections;
@@ -25,7 +25,7 @@ namespace ASCOM.DalroTix
 		/// Looked up through SharedResources on every access, so it depends on InstanceID being set
 		/// first.
 		/// </summary>
-		private Gemini.Rotator Controller
+		private Optec.Gemini.Rotator Controller
 		{
 			get
 			{ return SharedResources.GetGemini(InstanceID).RotatorControllerInstance; }

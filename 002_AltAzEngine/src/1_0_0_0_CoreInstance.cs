@@ -158,9 +158,9 @@ namespace AltAzEngine
         /// <param name="position"></param>
         public void MoveAbsolute(float position)
         {
-            // Modulo 3600 rather than 360, then scaled by 1000. This is the unit this call
+            // Wrapped to 0..360 degrees, then scaled to thousandths of a degree, the unit this call
             // receives. The 36000 offset keeps negative inputs positive.
-            Rotator.MoveToRotator((int)(((position - Rotator.SkyPAOffset + 36000.0F) % 3600.0F) * 1000.0F));
+            Rotator.MoveToRotator((int)(((position - Rotator.SkyPAOffset + 36000.0F) % 360.0F) * 1000.0F));
         }
         /// <summary>
         /// This method moves the rotator to the commanded die angle. If the device is connected to a mount the movement will track. If the

@@ -1,4 +1,5 @@
 using Optec;
+using Optec.Gemini;
 using DalroTix;
 using System;
 using System.ComponentModel;
@@ -42,7 +43,7 @@ namespace ASCOM.DalroTix.UI
 		const int MaximumBacklashSteps = 2048;
 
 		readonly int InstanceID;
-		private Focuser focuser => SharedResources.GetGemini(InstanceID).FocusControllerInstance;
+		private Optec.Gemini.Focuser focuser => SharedResources.GetGemini(InstanceID).FocusControllerInstance;
 		readonly FocuserConfigurationForm view;
 
 		FocuserConfiguration initialConfiguration;

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using DalroTix;
+using Optec.Gemini;
 
 namespace ASCOM.DalroTix.UI {
     /// <summary>
@@ -22,7 +23,7 @@ namespace ASCOM.DalroTix.UI {
         /// This is resolved on every access rather than cached, so it always reads the rotator of
         /// the hub currently registered for this instance.
         /// </summary>
-        private Rotator rotator => SharedResources.GetGemini(InstanceID).RotatorControllerInstance;
+        private Optec.Gemini.Rotator rotator => SharedResources.GetGemini(InstanceID).RotatorControllerInstance;
 
         private RotatorConfiguration initialConfiguration;
 

@@ -389,6 +389,7 @@ namespace ASCOM.DalroTix.UI
             this.pictureBox1.Size = new System.Drawing.Size(48, 50);
             this.pictureBox1.TabIndex = 24;
             this.pictureBox1.TabStop = false;
+            this.pictureBox1.Click += new System.EventHandler(this.BrowseToJalrobex);
             // 
             // FirmwareVersion
             // 

@@ -180,7 +180,7 @@ namespace ASCOM.DalroTix.UI
                     }
                     catch (Exception ex)
                     {
-                        Jalrobex.EventLogger.LogMessage(ex);
+                        Optec.EventLogger.LogMessage(ex);
                         MessageBox.Show("Failed to register the new instance to the ASCOM service, it will not be available in the chooser.");
                     }
                     try
@@ -190,7 +190,7 @@ namespace ASCOM.DalroTix.UI
                     }
                     catch (Exception ex)
                     {
-                        Jalrobex.EventLogger.LogMessage(ex);
+                        Optec.EventLogger.LogMessage(ex);
                         MessageBox.Show("Failed to hot load the new Hub Instance to the ASCOM Server, you may need to restart your computer before this driver is available.");
                     }
                 }

@@ -15,7 +15,7 @@ namespace ASCOM.DalroTix.UI.TemperatureCompensation
         readonly TemperatureCompensationConfigurationForm view;
         Dictionary<char, TemperatureCompensationSetting> controlDictionary;
 
-        Focuser focuser => SharedResources.GetGemini(InstanceID).FocusControllerInstance;
+        Optec.Gemini.Focuser focuser => SharedResources.GetGemini(InstanceID).FocusControllerInstance;
         private FocuserConfiguration initialConfiguration;
         private readonly int InstanceID;
 

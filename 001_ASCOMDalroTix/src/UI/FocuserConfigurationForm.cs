@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace ASCOM.DalroTix.UI
+{
+    /// <summary>
+    /// The focuser configuration view; FocuserConfigurationController fills and reads it.
+    /// </summary>
+    internal partial class FocuserConfigurationForm : Form
+    {
+        public FocuserConfigurationForm()
+        {
+            InitializeComponent();
+        }
+
+        private void BaclashCompensationEnabled_CheckedChanged(object sender, EventArgs e)
+        {
+            BaclashCompensationSteps.Enabled = BaclashCompensationEnabled.Checked;
+        }
+    }
+}
