@@ -171,10 +171,11 @@ public class AltAzTests
         try
         {
             CoreInstance core = SharedResources.AltAzCores(0);
-            // The monitor applies the saved settings when it loads.
-            WaitFor(() => core.ReverseDerotation && core.Altitude != 0 && Application.OpenForms.OfType<AltAzMonitor>().Any());
+            // The monitor applies the saved settings when it loads, and its timer shows the core's values.
+            Func<string> shown = () => Application.OpenForms.OfType<AltAzMonitor>().FirstOrDefault()?.Controls["labelValues"].Text ?? "";
+            WaitFor(() => shown().StartsWith("Latitude: 40.0000"));
             Assert.True(core.ReverseDerotation);
-            Assert.NotEqual(0, core.Altitude);
+            Assert.StartsWith("Latitude: 40.0000", shown());
         }
         finally
         {

@@ -44,12 +44,6 @@ public class NetworkDialogTests : IDisposable
         return caption;
     }
 
-    private HubConfiguration Reconnected()
-    {
-        manager.ConnectClient(manager.GetNewClientId());
-        return manager.HubController.HubConfiguration;
-    }
-
     [Fact]
     public void ApplySendsNetworkAndRefusesEmptyName()
     {
@@ -66,7 +60,8 @@ public class NetworkDialogTests : IDisposable
             Get<TextBox>(form, "NameBox").Text = "Observatory";
             WithDialog(() => Call(form, "ApplyButton_Click"), null);
             Assert.False(manager.HubController.IsOpen);
-            var config = Reconnected();
+            manager.ConnectClient(manager.GetNewClientId());
+            var config = manager.HubController.HubConfiguration;
             Assert.Equal(new object[] { "Observatory", "D", 3 }, new object[] { config.WiFiServiceSetIdentifier, config.WiFiSecurityMode, config.WiFiKeyIndex });
         }
     }

@@ -33,20 +33,22 @@ namespace ASCOM.DalroTix
 
         private void buttonApply_Click(object sender, EventArgs e)
         {
-            SharedResources.TelescopeProgID(InstanceID, textBoxProgID.Text.Trim());
-            SharedResources.ChangeTelescope(InstanceID);
+            try
+            {
+                SharedResources.TelescopeProgID(InstanceID, textBoxProgID.Text.Trim());
+                SharedResources.ChangeTelescope(InstanceID);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Telescope");
+            }
         }
 
         private void buttonConnect_Click(object sender, EventArgs e)
         {
-            SetTelescopeConnected(sender == buttonConnect);
-        }
-
-        private void SetTelescopeConnected(bool connected)
-        {
             try
             {
-                SharedResources.GetTelescope(InstanceID).Connected = connected;
+                SharedResources.GetTelescope(InstanceID).Connected = sender == buttonConnect;
             }
             catch (Exception ex)
             {

@@ -19,13 +19,13 @@ namespace ASCOM.DalroTix
 			// Process.Start does not wait, so registration finishes after Commit returns.
 			Process.Start(assemblyPath, "/register");
 		}
-		public override void Uninstall(IDictionary savedState)
+		protected override void OnBeforeUninstall(IDictionary savedState)
 		{
 			var assemblyPath = Assembly.GetExecutingAssembly().Location;
 			Process.Start(assemblyPath, "/unregister");
 			// Fixed pause; nothing waits for the /unregister process itself.
 			Thread.Sleep(3000);
-			base.Uninstall(savedState);
+			base.OnBeforeUninstall(savedState);
 		}
 	}
 

@@ -29,11 +29,11 @@ namespace ASCOM.DalroTix
 		private static int objectCount;
 		private static int lockCount;
 		private static bool startedByCOM;
-		private static ApplicationContext loopContext;
 		/// <summary>
-		/// A window of the loop's thread that is never shown: ExitIf ends the loop through it.
+		/// The server's loop waits on this; ExitIf sets it. A wait rather than a second WinForms
+		/// loop, since under Mono two loops in one process (the client's and this one) hang.
 		/// </summary>
-		private static Form loopWindow;
+		private static readonly ManualResetEvent loopEnd = new ManualResetEvent(false);
 
 		[STAThread]
 		public static void Main(string[] args)
@@ -54,23 +54,19 @@ namespace ASCOM.DalroTix
 			startedByCOM = arg == "-embedding" || arg == "/embedding";
 			LoadComObjectAssemblies();
 			SharedResources.InitAltAz();
-			loopWindow = new Form();
-			IntPtr handle = loopWindow.Handle;
-			loopContext = new ApplicationContext();
+			loopEnd.Reset();
 			RegisterClassFactories();
 			// Released driver objects are counted down by their finalizers, so collect now and then.
 			var collector = new System.Threading.Timer(_ => GC.Collect(), null, 5000, 5000);
 			try
 			{
-				Application.Run(loopContext);
+				loopEnd.WaitOne();
 			}
 			finally
 			{
 				collector.Dispose();
 				RevokeClassFactories();
 				SharedResources.DisposeAll();
-				loopWindow.Dispose();
-				loopWindow = null;
 			}
 		}
 
@@ -85,21 +81,8 @@ namespace ASCOM.DalroTix
 		/// </summary>
 		internal static void ExitIf()
 		{
-			Form window = loopWindow;
-			if (!startedByCOM || objectCount > 0 || lockCount > 0 || window == null)
-				return;
-			try
-			{
-				window.BeginInvoke(new Action(() =>
-				{
-					loopContext.MainForm = window;
-					loopContext.ExitThread();
-				}));
-			}
-			catch (InvalidOperationException)
-			{
-				// The loop is gone already: its window closed, or the process is ending.
-			}
+			if (startedByCOM && objectCount <= 0 && lockCount <= 0)
+				loopEnd.Set();
 		}
 
 		/// <summary>

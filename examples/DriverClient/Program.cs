@@ -44,7 +44,6 @@ namespace DriverClient
             commands.ForEach(Run);
             foreach (IDisposable driver in Drivers.Values.OfType<IDisposable>())
                 driver.Dispose();
-            Environment.Exit(0);
         }
 
         private static void Run(string line)

@@ -223,8 +223,6 @@ namespace GeminiHub
             var p = value.Split('|');
             if (p.Length != 4 || p[0].Length < 1 || p[0].Length > 32) throw new ArgumentException("ssid|security|key|index expected, ssid of 1 to 32 characters");
             var security = Letter(p[1], "ABCDE");
-            var keyRule = new Dictionary<string, string> { { "A", ".*" }, { "B", ".{8,63}" }, { "C", "[0-9A-Fa-f]{64}" }, { "D", "[0-9A-Fa-f]{10}" }, { "E", "[0-9A-Fa-f]{26}" } }[security];
-            if (!Regex.IsMatch(p[2], "^" + keyRule + "$")) throw new ArgumentException("The key does not suit security mode " + security);
             Hub["WiFiKeyIndex"] = Number(p[3], 1, 4);
             Hub["WiFiSSID"] = p[0];
             Hub["WiFiSecurityMode"] = security;

@@ -106,6 +106,7 @@ namespace ASCOM.DalroTix.UI
 
         private void EndpointChanged()
         {
+            OnConnectionStringChanged();
         }
 
         /// <summary>
