@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -168,9 +167,9 @@ public class AltAzTests
         SharedResources.ReverseDerotation(0, true);
         SharedResources.GetTelescope(0).Connected = true;
         SharedResources.AltAzMode(0, true);
+        CoreInstance core = SharedResources.AltAzCores(0);
         try
         {
-            CoreInstance core = SharedResources.AltAzCores(0);
             // The monitor applies the saved settings when it loads, and its timer shows the core's values.
             Func<string> shown = () => Application.OpenForms.OfType<AltAzMonitor>().FirstOrDefault()?.Controls["labelValues"].Text ?? "";
             WaitFor(() => shown().StartsWith("Latitude: 40.0000"));
@@ -183,6 +182,7 @@ public class AltAzTests
             SharedResources.AltAzMode(0, false);
         }
         Assert.Throws<KeyNotFoundException>(() => SharedResources.AltAzCores(0));
+        Assert.False(core.RunParallacticAngleCompensation);
         Assert.False(SharedResources.GetTelescope(0).Connected);
         WaitFor(() => !Application.OpenForms.OfType<AltAzMonitor>().Any());
         Assert.Empty(Application.OpenForms.OfType<AltAzMonitor>());

@@ -51,6 +51,8 @@ namespace AASCOM.DalroTix
             try { this.AltAzMonitorUI = null; } catch { }
             // Disconnects the linked telescope before the engine is dropped.
             try { this.AltAzCore.Telescope.Connected = false; } catch { }
+            // Stops the engine's derotation thread from moving the rotator once dropped.
+            try { this.AltAzCore.RunParallacticAngleCompensation = false; } catch { }
             try { this.AltAzCore = null; } catch { }
         }
         #endregion
