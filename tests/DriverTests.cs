@@ -160,4 +160,25 @@ public class DriverTests : IDisposable
         hub.Server.TemperatureProbe = false;
         Assert.Throws<DriverException>(() => focuser.Temperature);
     }
+
+    [Fact]
+    public void TempCompSetupFormSendsChangedValuesAndModeOnClose()
+    {
+        var focuser = new Focuser { Connected = true };
+        focuser.Action("SetTempCompMode", "A");
+        var form = new ASCOM.DalroTix.UI.TempCompSetupForm(focuser);
+        Func<string, object> field = name => typeof(ASCOM.DalroTix.UI.TempCompSetupForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        Action<string> call = name => typeof(ASCOM.DalroTix.UI.TempCompSetupForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+        call("TempCompSetupForm_Load");
+        Assert.True(((System.Windows.Forms.RadioButton)field("ModeA")).Checked);
+        ((System.Windows.Forms.TextBox)field("CoeffB")).Text = "-33";
+        ((System.Windows.Forms.TextBox)field("NameB")).Text = "Spring";
+        call("ApplyBTN_Click");
+        Assert.Equal("-33", focuser.Action("GetTempCoeffValue", "B"));
+        Assert.Equal("Spring", focuser.Action("GetTempCoeffName", "B"));
+        Assert.Equal("A", focuser.Action("GetSelectedTempCompMode", ""));
+        ((System.Windows.Forms.RadioButton)field("ModeD")).Checked = true;
+        call("CloseBTN_Click");
+        Assert.Equal("D", focuser.Action("GetSelectedTempCompMode", ""));
+    }
 }
