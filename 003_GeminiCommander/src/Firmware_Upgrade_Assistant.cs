@@ -338,7 +338,7 @@ namespace Gemini_Commander
 
                     port.DiscardInBuffer();
                     port.DiscardOutBuffer();
-                    port.ReadExisting();
+                    if (port.BytesToRead > 0) port.ReadExisting();
 
                     if (CurrentFirmwareVersion >= new System.Version("1.0.5.0"))
                         port.Write("<H123REBOOT>");
@@ -354,7 +354,7 @@ namespace Gemini_Commander
                     }
 
                     Optec.EventLogger.LogMessage("Bootloader discarding " + port.BytesToRead + " bytes of junk before bootload", TraceLevel.Info);
-                    port.ReadExisting();
+                    if (port.BytesToRead > 0) port.ReadExisting();
                     port.DiscardInBuffer();
                     port.Close();
                 }
@@ -375,7 +375,7 @@ namespace Gemini_Commander
                     port.Open();
                     port.DiscardInBuffer();
                     port.DiscardOutBuffer();
-                    port.ReadExisting();
+                    if (port.BytesToRead > 0) port.ReadExisting();
                     port.DiscardInBuffer();
                     port.Close();
                 }
@@ -575,7 +575,7 @@ namespace Gemini_Commander
                         port.Open();
                         port.DiscardInBuffer();
                         port.DiscardOutBuffer();
-                        port.ReadExisting();
+                        if (port.BytesToRead > 0) port.ReadExisting();
                         DateTime start = DateTime.UtcNow;
 
                         port.Write("<F123RESETF>");
@@ -588,9 +588,9 @@ namespace Gemini_Commander
                                 break;
                             }
                         }
-                        port.ReadExisting();
+                        if (port.BytesToRead > 0) port.ReadExisting();
                         port.DiscardInBuffer();
-                        port.ReadExisting();
+                        if (port.BytesToRead > 0) port.ReadExisting();
 
                         start = DateTime.UtcNow;
                         System.Threading.Thread.Sleep(2000);
@@ -603,9 +603,9 @@ namespace Gemini_Commander
                                 break;
                             }
                         }
-                        port.ReadExisting();
+                        if (port.BytesToRead > 0) port.ReadExisting();
                         port.DiscardInBuffer();
-                        port.ReadExisting();
+                        if (port.BytesToRead > 0) port.ReadExisting();
 
                         start = DateTime.UtcNow;
                         System.Threading.Thread.Sleep(2000);
@@ -618,9 +618,9 @@ namespace Gemini_Commander
                                 break;
                             }
                         }
-                        port.ReadExisting();
+                        if (port.BytesToRead > 0) port.ReadExisting();
                         port.DiscardInBuffer();
-                        port.ReadExisting();
+                        if (port.BytesToRead > 0) port.ReadExisting();
                         port.Close();
                     }
                 }
@@ -647,12 +647,12 @@ namespace Gemini_Commander
                     port.Open();
                     port.DiscardInBuffer();
                     port.DiscardOutBuffer();
-                    port.ReadExisting();
+                    if (port.BytesToRead > 0) port.ReadExisting();
 
                     if (CurrentFirmwareVersion >= new System.Version("1.0.5.0"))
                         port.Write("<H123REBOOT>");
 
-                    port.ReadExisting();
+                    if (port.BytesToRead > 0) port.ReadExisting();
                     port.DiscardInBuffer();
                     port.Close();
                 }
