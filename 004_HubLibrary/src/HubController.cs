@@ -54,10 +54,13 @@ namespace Optec
         public void ResetWiFiControllerToDefaults() => link.Send(GeminiCommands.Hub, GeminiCommands.ResetWiFi);
 
         public void SetWiredIPSettings(IPAddress ip, IPAddress mask, IPAddress gateway, bool dhcp)
-            => link.Send(GeminiCommands.Hub, GeminiCommands.SetWiredIP, $"{ip}|{mask}|{gateway}|{(dhcp ? 1 : 0)}");
+            => SetIPSettings(GeminiCommands.SetWiredIP, ip, mask, gateway, dhcp);
 
         public void SetWiFiIPSettings(IPAddress ip, IPAddress mask, IPAddress gateway, bool dhcp)
-            => link.Send(GeminiCommands.Hub, GeminiCommands.SetWiFiIP, $"{ip}|{mask}|{gateway}|{(dhcp ? 1 : 0)}");
+            => SetIPSettings(GeminiCommands.SetWiFiIP, ip, mask, gateway, dhcp);
+
+        private void SetIPSettings(string command, IPAddress ip, IPAddress mask, IPAddress gateway, bool dhcp)
+            => link.Send(GeminiCommands.Hub, command, $"{ip}|{mask}|{gateway}|{(dhcp ? 1 : 0)}");
 
         /// <summary>Asks the hub to scan for Wi-Fi networks; returns how many it found.</summary>
         public int StartWiFiScan() => int.Parse(link.Send(GeminiCommands.Hub, GeminiCommands.StartWiFiScan)["Count"], CultureInfo.InvariantCulture);
