@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ASCOM.DalroTix;
-using ds30Loader;
 using Gemini_Commander;
 using GeminiHub;
 using Optec;
@@ -30,9 +29,9 @@ public class CommanderTests : IDisposable
     }
 
     /// <summary>The driver as Gemini Commander creates it: through its registration and the local server.</summary>
-    private ASCOM.DriverAccess.Focuser Focuser()
+    private ASCOM.DriverAccess.Focuser Focuser(string endpoint = null)
     {
-        SharedResources.GetGeminiConnectionManager(0).SetHubConnectionEndpoint(hub.Endpoint);
+        SharedResources.GetGeminiConnectionManager(0).SetHubConnectionEndpoint(endpoint ?? hub.Endpoint);
         LocalServer.Main(new[] { "/register" });
         focuser = new ASCOM.DriverAccess.Focuser("ASCOM.DalroTix.Focuser") { Connected = true };
         return focuser;
@@ -116,33 +115,28 @@ public class CommanderTests : IDisposable
         }
     }
 
+    /// <summary>The upload as the assistant runs it: the driver's serial endpoint on a pty bridged to the hub.</summary>
     [Fact]
-    public void BootloaderWriteLeavesHexProgramWordsInHub()
+    public void UploadNowWritesTheHexFileThroughTheBootloader()
     {
-        var device = clsDeviceDb.DeviceGet(deviceStr: "PIC24HJ128GP204");
-        var hex = new clsHex(hexFilePath: Path.Combine(Firmware, "Gemini V1.3.0.hex"));
-        bool parsed = false, written = false;
-        hex.ParseHexFile(rParseSetting: new clsParseSettings { device = device }, validateOnly: false, validateMode: 0, parseSuccessful: ref parsed);
-        Assert.Equal("True 6 2 1", $"{parsed} {hex.progWordsUsed} {hex.progRowsUsed} {hex.configWordsUsed}");
-
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
         string tty = Path.Combine(Path.GetTempPath(), "commander-test-tty");
-        using (var socat = Process.Start("socat", $"pty,link={tty},raw,echo=0 tcp:127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}"))
-        using (var client = listener.AcceptTcpClient())
+        using (var socat = Process.Start("socat", $"pty,link={tty},raw,echo=0 tcp:127.0.0.1:{hub.Port}"))
         {
-            var bootloader = new Thread(() => Bootloader.Serve(client.GetStream()));
-            bootloader.Start();
-            var settings = new clsWriteSettings { portName = tty, baudRate = 115200, timeout = 5000, writeProgram = true };
-            try { clsds30Loader.Write(device: device, hex: hex, settings: settings, firmwareOnly: 0, writeSuccessful: ref written); }
+            try
+            {
+                Thread.Sleep(500);
+                SharedResources.SetCOMPort(0, tty);
+                var form = new Firmware_Upgrade_Assistant(Focuser(tty), new ASCOM.DriverAccess.Rotator("ASCOM.DalroTix.Rotator"));
+                Call(form, "Firmware_Upgrade_Assistant_Load");
+                ((TextBox)Get(form, "HexFilePathTB")).Text = Path.Combine(Firmware, "Gemini V1.3.0.hex");
+                Assert.Equal("Bootloader,Upload Complete", Answering(() => Call(form, "UploadNowBtn_Click"), DialogResult.OK));
+            }
             finally
             {
-                bootloader.Join();
+                SharedResources.SetCOMPort(0, "");
                 socat.Kill();
             }
         }
-        listener.Stop();
-        Assert.True(written);
         Assert.Equal(new[] { 0x040200, 0, 0xFFFFFF }, Bootloader.Rows[0].Take(3));
         Assert.Equal(new[] { 0x20800F, 0xEB0000, 0xE80000, 0x37FFFE, 0xFFFFFF }, Bootloader.Rows[0x200].Take(5));
     }

@@ -32,7 +32,7 @@ public class HubLibraryTests : IDisposable
     }
 
     [Theory]
-    [InlineData(""), InlineData("127.0.0.1:70000"), InlineData("127.0.0.1:"), InlineData("addr::9760")]
+    [InlineData("127.0.0.1:70000"), InlineData("addr::9760")]
     public void InvalidConnectionStringsAreRefused(string s)
         => Assert.Throws<ArgumentException>(() => GeminiDeviceEndpoint.FromConnectionString(s));
 

@@ -1,7 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Windows.Forms;
 using ASCOM.DalroTix;
+using ASCOM.DalroTix.UI;
 using Xunit;
 
 public class LocalServerTests
@@ -24,7 +26,7 @@ public class LocalServerTests
         Assert.Throws<COMException>(() => new ASCOM.DriverAccess.Focuser("ASCOM.DalroTix.Focuser"));
     }
 
-    /// <summary>As the setup dialog's second-driver box does it, in a running server.</summary>
+    /// <summary>The setup dialog's second-driver box, in a running server.</summary>
     [Fact]
     public void SecondHubIsServedOnlyWhileRegisterSecondGeminiIsSet()
     {
@@ -32,16 +34,15 @@ public class LocalServerTests
         try
         {
             Assert.Throws<COMException>(() => new ASCOM.DriverAccess.Rotator("ASCOM.DalroTix1.Rotator"));
-            SharedResources.RegisterSecondGemini = true;
-            LocalServer.LoadComObjectAssemblies();
-            LocalServer.RegisterObjects();
-            LocalServer.RegisterClassFactories();
-            SharedResources.SetTCName(1, 'A', "Second hub");
-            Assert.Equal("Second hub", new ASCOM.DriverAccess.Focuser("ASCOM.DalroTix1.Focuser").Action("GetTempCoeffName", "A"));
-            Assert.Equal("Gemini Rotator", new ASCOM.DriverAccess.Rotator("ASCOM.DalroTix1.Rotator").Name);
-            SharedResources.RegisterSecondGemini = false;
-            LocalServer.UnregisterInstance2();
-            LocalServer.RegisterClassFactories();
+            using (var dialog = new SetupDialogForm(0))
+            {
+                var box = SetupDialogTests.Get<CheckBox>(dialog, "RegisterSecondDriver");
+                SetupDialogTests.Answer("OK", () => box.Checked = true);
+                SharedResources.SetTCName(1, 'A', "Second hub");
+                Assert.Equal("Second hub", new ASCOM.DriverAccess.Focuser("ASCOM.DalroTix1.Focuser").Action("GetTempCoeffName", "A"));
+                Assert.Equal("Gemini Rotator", new ASCOM.DriverAccess.Rotator("ASCOM.DalroTix1.Rotator").Name);
+                SetupDialogTests.Answer("OK", () => box.Checked = false);
+            }
             Assert.Throws<COMException>(() => new ASCOM.DriverAccess.Focuser("ASCOM.DalroTix1.Focuser"));
         }
         finally

@@ -32,7 +32,7 @@ public class SetupDialogTests : IDisposable
 
     private void OpenHub() => manager.ConnectClient(manager.GetNewClientId());
 
-    private static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+    internal static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
 
     private static void Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
 
@@ -55,7 +55,7 @@ public class SetupDialogTests : IDisposable
     private static void Neither(SetupDialogForm v) => v.UseTcpEndpoint.Checked = v.UseSerialEndpoint.Checked = false;
 
     /// <summary>Runs an action that shows a message box and clicks the button with the given text.</summary>
-    private static void Answer(string button, Action run)
+    internal static void Answer(string button, Action run)
     {
         var timer = new Timer { Interval = 100 };
         timer.Tick += (s, e) =>
