@@ -147,7 +147,10 @@ public class AltAzTests
         WithHubRotator(rotator =>
         {
             float before = rotator.Position;
-            var core = new CoreInstance(() => rotator, () => new Mount { Slewing = true }) { CorrectForSlews = false };
+            // No mount until CorrectForSlews is off: the core's thread starts in its constructor.
+            Mount mount = null;
+            var core = new CoreInstance(() => rotator, () => mount) { CorrectForSlews = false };
+            mount = new Mount { Slewing = true };
             core.MoveRotator(before + 90);
             WaitFor(() => Math.Abs(core.TargetPosition - (before + Geometric + 360) % 360) < 0.01);
             core.RunParallacticAngleCompensation = false;
