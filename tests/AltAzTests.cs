@@ -178,6 +178,7 @@ public class AltAzTests
             SharedResources.AltAzMode(0, false);
         }
         Assert.Throws<KeyNotFoundException>(() => SharedResources.AltAzCores(0));
+        SharedResources.AltAzMode(0, false); // no core is running now
         Assert.False(core.RunParallacticAngleCompensation);
         Assert.False(SharedResources.GetTelescope(0).Connected);
         WaitFor(() => !Application.OpenForms.OfType<AltAzMonitor>().Any());

@@ -82,6 +82,7 @@ public class DriverTests : IDisposable
     [InlineData("GetSelectedTempCompMode", "SetTempCompMode", "C")]
     [InlineData("GetDeviceType", "SetDeviceType", "B")]
     [InlineData("GetTempCoeffName", "SetTempCoeffName", "Summer")]
+    [InlineData("GetTempOffset", "SetTempOffset", "-1.5")]
     public void FocuserSetActionsAreReadBack(string get, string set, string value)
     {
         var focuser = new Focuser { Connected = true };
@@ -95,7 +96,8 @@ public class DriverTests : IDisposable
     {
         var focuser = new Focuser { Connected = true };
         Assert.Throws<ActionNotImplementedException>(() => focuser.Action("Dance", ""));
-        Assert.Throws<DriverException>(() => focuser.Action("GetConnectionType", ""));
+        SharedResources.SetConnectionString(0, hub.Endpoint);
+        Assert.Equal("Network", focuser.Action("GetConnectionType", ""));
         focuser.Action("SetTempCoeffValue", "E|-12");
         Assert.Equal("-12", focuser.Action("GetTempCoeffValue", "E"));
         Assert.Throws<DriverException>(() => focuser.Action("GetTempCoeffValue", "F"));
@@ -137,6 +139,11 @@ public class DriverTests : IDisposable
         rotator.MoveMechanical(100);
         Wait();
         rotator.Sync(10);
+        SharedResources.GetGeminiConnectionManager(1).SetHubConnectionEndpoint(hub.Endpoint);
+        var second = new ASCOM.DalroTix.MultiInstance.Rotator { Connected = true };
+        second.Sync(200);
+        second.Dispose();
+        new Rotator(); // reads hub 0's saved offset again
         Assert.Equal(10, rotator.Position, 2);
         rotator.MoveAbsolute(40);
         Wait();
@@ -166,6 +173,8 @@ public class DriverTests : IDisposable
     {
         var focuser = new Focuser { Connected = true };
         focuser.Action("SetTempCompMode", "A");
+        new ASCOM.DalroTix.UI.TempCompSetupForm().Dispose();
+        var originalB = focuser.Action("GetTempCoeffValue", "B");
         var form = new ASCOM.DalroTix.UI.TempCompSetupForm(focuser);
         Func<string, object> field = name => typeof(ASCOM.DalroTix.UI.TempCompSetupForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         Action<string> call = name => typeof(ASCOM.DalroTix.UI.TempCompSetupForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
@@ -177,6 +186,9 @@ public class DriverTests : IDisposable
         Assert.Equal("-33", focuser.Action("GetTempCoeffValue", "B"));
         Assert.Equal("Spring", focuser.Action("GetTempCoeffName", "B"));
         Assert.Equal("A", focuser.Action("GetSelectedTempCompMode", ""));
+        ((System.Windows.Forms.TextBox)field("CoeffB")).Text = originalB;
+        call("ApplyBTN_Click");
+        Assert.Equal(originalB, focuser.Action("GetTempCoeffValue", "B"));
         ((System.Windows.Forms.RadioButton)field("ModeD")).Checked = true;
         call("CloseBTN_Click");
         Assert.Equal("D", focuser.Action("GetSelectedTempCompMode", ""));

@@ -54,6 +54,9 @@ public class NetworkDialogTests : IDisposable
             Call(form, "TypeBox_SelectionChangeCommitted");
             Get<DomainUpDown>(form, "IndexBox").SelectedIndex = 2;
             Get<TextBox>(form, "KeyBox").Text = "0123456789";
+            Get<ComboBox>(form, "TypeBox").SelectedIndex = -1;
+            Call(form, "KeyBox_Leave");
+            Get<ComboBox>(form, "TypeBox").SelectedIndex = 3;
             Assert.Equal("Input Not Complete", WithDialog(() => Call(form, "ApplyButton_Click"), null));
             Assert.Equal(ssid, manager.HubController.HubConfiguration.WiFiServiceSetIdentifier);
 
@@ -63,6 +66,17 @@ public class NetworkDialogTests : IDisposable
             manager.ConnectClient(manager.GetNewClientId());
             var config = manager.HubController.HubConfiguration;
             Assert.Equal(new object[] { "Observatory", "D", 3 }, new object[] { config.WiFiServiceSetIdentifier, config.WiFiSecurityMode, config.WiFiKeyIndex });
+        }
+        using (var form = new NetworkConfigForm(0))
+        {
+            Get<TextBox>(form, "NameBox").Text = "Dome";
+            Get<ComboBox>(form, "TypeBox").SelectedIndex = 4;
+            Call(form, "TypeBox_SelectionChangeCommitted");
+            Get<TextBox>(form, "KeyBox").Text = "0123456789abc";
+            WithDialog(() => Call(form, "ApplyButton_Click"), null);
+            manager.ConnectClient(manager.GetNewClientId());
+            var config = manager.HubController.HubConfiguration;
+            Assert.Equal(new object[] { "Dome", "E", 1 }, new object[] { config.WiFiServiceSetIdentifier, config.WiFiSecurityMode, config.WiFiKeyIndex });
         }
     }
 

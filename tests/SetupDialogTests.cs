@@ -100,6 +100,9 @@ public class SetupDialogTests : IDisposable
         State(c).HandleConnectionStringChanged();
         Assert.IsType<SetupDialogDisconnectedValidState>(State(c));
         Assert.Equal(hub.Endpoint, SharedResources.GetConnectionString(0));
+        Tcp(v, "127.0.0.2");
+        State(c).HandleConnectionStringChanged();
+        Assert.Equal("127.0.0.2:" + hub.Port, SharedResources.GetConnectionString(0));
 
         SharedResources.SetConnectionString(0, "kept");
         Neither(v);
@@ -151,6 +154,8 @@ public class SetupDialogTests : IDisposable
         v.TcpPort.Text = "4321";
         v.NetworkAddress.Text = "127.0.0.6";
         Assert.Equal("127.0.0.6:4321", c.CreateCandidateConnectionString());
+        v.TcpPort.Text = "";
+        Assert.Equal("127.0.0.6:9760", c.CreateCandidateConnectionString());
 
         Neither(v);
         Assert.Equal("", c.CreateCandidateConnectionString());
@@ -227,9 +232,11 @@ public class SetupDialogTests : IDisposable
     public void TemperatureCompensationSendsChangedCoefficientsModeAndNames()
     {
         OpenHub();
+        Focuser.SetTemperatureCompensationCoefficient('C', 12000);
         var before = Focuser.CurrentConfiguration;
         var c = new TemperatureCompensationConfigurationController(0);
         var v = Get<TemperatureCompensationConfigurationForm>(c, "view");
+        Assert.Equal(12000, v.CoefficientC.Value);
         Focuser.SetTemperatureCompensationCoefficient('A', before.TemperatureCoefficients[0] + 5); // behind the dialog
         v.CoefficientB.Value = before.TemperatureCoefficients[1] - 7;
         var mode = before.TemperatureCompensationMode == 'C' ? 'D' : 'C';

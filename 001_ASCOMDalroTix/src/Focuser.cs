@@ -362,6 +362,16 @@ namespace ASCOM.DalroTix
                 case "GetIsHomed":
                     ret = Controller.Homed.ToString();
                     break;
+                case "GetConnectionType":
+                    ret = GeminiDeviceEndpoint.FromConnectionString(SharedResources.CreateConnectionString(InstanceID)) is TcpDeviceEndpoint ? "Network" : "Serial Port";
+                    break;
+                case "GetTempOffset":
+                    ret = SharedResources.GetTemperatureOffset(InstanceID).ToString(CultureInfo.InvariantCulture);
+                    break;
+                case "SetTempOffset":
+                    SharedResources.SetTemperatureOffset(InstanceID, double.Parse(actionParameters, CultureInfo.InvariantCulture));
+                    TemperatureOffset = SharedResources.GetTemperatureOffset(InstanceID);
+                    break;
                 // Reached only by names that pass the SupportedActions check but have no case
                 // above.
                 default:
@@ -394,6 +404,7 @@ namespace ASCOM.DalroTix
         /// </summary>
         public void Dispose()
         {
+            Link = false;
         }
         public void Halt()
         {

@@ -205,10 +205,11 @@ namespace ASCOM.DalroTix
 		public string CommandString(string command, bool raw = false) => throw new NotImplementedException();
 
 		/// <summary>
-		/// Only Util is released; the connection stays as it was.
+		/// Util is released and this client leaves the shared connection.
 		/// </summary>
 		public void Dispose()
 		{
+			Connected = false;
 			utilities.Dispose();
 			utilities = null;
 		}
@@ -453,11 +454,11 @@ namespace ASCOM.DalroTix
 				{
 					// An empty or unparsable value throws. The catch stores "0" but leaves the
 					// current offset unchanged. Both read and write use the current culture.
-					Controller.SkyPAOffset = (float)Convert.ToDouble(profile.GetValue("ASCOM.DalroTix.Rotator", "SkyPAOffset", string.Empty));
+					Controller.SkyPAOffset = (float)Convert.ToDouble(profile.GetValue(ProgID, "SkyPAOffset", string.Empty));
 				}
 				catch
 				{
-					profile.WriteValue("ASCOM.DalroTix.Rotator", "SkyPAOffset", "0");
+					profile.WriteValue(ProgID, "SkyPAOffset", "0");
 				}
 			}
 		}
@@ -466,8 +467,8 @@ namespace ASCOM.DalroTix
 		{
 			using (var profile = new Profile { DeviceType = "Rotator" })
 			{
-				// A fixed key, not ProgID, so every instance shares one offset.
-				profile.WriteValue("ASCOM.DalroTix.Rotator", "SkyPAOffset", Controller.SkyPAOffset.ToString());
+				// Kept under this instance's ProgID, so each hub has its own offset.
+				profile.WriteValue(ProgID, "SkyPAOffset", Controller.SkyPAOffset.ToString());
 			}
 		}
 

@@ -55,7 +55,7 @@ namespace ASCOM.DalroTix
 		/// the local default endpoint. Any exception while reading also yields the local default,
 		/// so this never returns an empty string.
 		/// </summary>
-		private static String CreateConnectionString(int InstanceID)
+		internal static String CreateConnectionString(int InstanceID)
 		{
 			try
 			{
@@ -298,13 +298,13 @@ namespace ASCOM.DalroTix
 				Prof.WriteValue(SharedResources.GetProgIDRotator(InstanceID), "AltAzMode", State.ToString());
 			}
 
-			// Turning the mode off indexes the dictionary directly, so it throws
-			// KeyNotFoundException if no core is running for this instance.
+			// Turning the mode off disposes the running core; with none running there is nothing
+			// to stop.
 			if (State)
 			{
 				StartAltAzMode(InstanceID);
 			}
-			else
+			else if (ActiveAltAzCores.ContainsKey(InstanceID))
 			{
 				// force ALT/AZ Core to shut down
 				ActiveAltAzCores[InstanceID].Dispose();
@@ -463,7 +463,8 @@ namespace ASCOM.DalroTix
 
 		/// <summary>
 		/// Only an already cached instance is rebuilt; if none is cached, the next GetTelescope
-		/// call picks up the new ID. Disconnect errors are ignored so the swap always happens.
+		/// call picks up the new ID. The old one is disconnected and disposed; errors there are
+		/// ignored so the swap always happens.
 		/// </summary>
 		internal static void ChangeTelescope(int instanceID)
 		{
@@ -472,6 +473,7 @@ namespace ASCOM.DalroTix
 				try
 				{
 					Telescopes[instanceID].Connected = false;
+					Telescopes[instanceID].Dispose();
 				}
 				catch { }
 				Telescopes.Remove(instanceID);

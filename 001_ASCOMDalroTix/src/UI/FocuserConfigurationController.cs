@@ -111,8 +111,9 @@ namespace ASCOM.DalroTix.UI
 			var config = focuser.CurrentConfiguration;
 
 			view.BaclashCompensationEnabled.Checked = config.BacklashCompensationEnabled;
-			view.BaclashCompensationSteps.Maximum = MaximumBacklashSteps;
-			// A stored step count outside the spinner range makes setting Value throw. It is
+			// Widened to a larger stored step count, so that OK leaves it as it is.
+			view.BaclashCompensationSteps.Maximum = Math.Max(MaximumBacklashSteps, config.BacklashCompensationSteps);
+			// A stored step count below the spinner range makes setting Value throw. It is
 			// logged and the spinner keeps its previous value.
 			try
 			{

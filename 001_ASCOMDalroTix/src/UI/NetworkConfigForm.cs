@@ -105,28 +105,28 @@ namespace ASCOM.DalroTix.UI
 				{
 					WiFiModStatus.Text = "WiFi Module Not Attached";
 					WiFiModStatus.ForeColor = System.Drawing.Color.Red;
-					WiFiModStatus.Font  = new System.Drawing.Font(WiFiModStatus.Font,System.Drawing.FontStyle.Bold);
+					if (!WiFiModStatus.Font.Bold) WiFiModStatus.Font  = new System.Drawing.Font(WiFiModStatus.Font,System.Drawing.FontStyle.Bold);
                 }
 
                 else if (!SharedResources.GetGeminiConnectionManager(InstanceID).HubController.HubConfiguration.WiFiFirmwareCompatible)
                 {
                     WiFiModStatus.Text = "Incompatible Firmware Version";
                     WiFiModStatus.ForeColor = System.Drawing.Color.Red;
-                    WiFiModStatus.Font = new System.Drawing.Font(WiFiModStatus.Font, System.Drawing.FontStyle.Bold);
+                    if (!WiFiModStatus.Font.Bold) WiFiModStatus.Font = new System.Drawing.Font(WiFiModStatus.Font, System.Drawing.FontStyle.Bold);
                 }
 
                 else if (!SharedResources.GetGeminiConnectionManager(InstanceID).HubController.HubConfiguration.WiFiConnected)
 				{
 					WiFiModStatus.Text = "Communication Problem";
 					WiFiModStatus.ForeColor = System.Drawing.Color.Red;
-					WiFiModStatus.Font = new System.Drawing.Font(WiFiModStatus.Font, System.Drawing.FontStyle.Bold);
+					if (!WiFiModStatus.Font.Bold) WiFiModStatus.Font = new System.Drawing.Font(WiFiModStatus.Font, System.Drawing.FontStyle.Bold);
 				}
 
 				else
 				{
 					WiFiModStatus.Text = "Connected and Functioning Properly";
 					WiFiModStatus.ForeColor = System.Drawing.SystemColors.ControlText;
-					WiFiModStatus.Font = new System.Drawing.Font(WiFiModStatus.Font, System.Drawing.FontStyle.Regular);
+					if (WiFiModStatus.Font.Bold) WiFiModStatus.Font = new System.Drawing.Font(WiFiModStatus.Font, System.Drawing.FontStyle.Regular);
 				}
                 
 				CurrentIPAddressLBL.Text = SharedResources.GetGeminiConnectionManager(InstanceID).HubController.HubConfiguration.WiFiEthernetAddress;
@@ -238,28 +238,28 @@ namespace ASCOM.DalroTix.UI
 		/// </summary>
 		private void KeyBox_Leave(object sender, System.EventArgs e)
 		{
-			if (TypeBox.SelectedItem.ToString() == "WPA With Passphrase")
+			if (TypeBox.SelectedItem?.ToString() == "WPA With Passphrase")
 			{
 				if (KeyBox.Text.Length < 8 | KeyBox.Text.Length > 63)
 				{
 					System.Windows.Forms.MessageBox.Show("The passphrase must contain between 8 and 63 ASCII characters.","Passphrase Length Out Of Range");
 				}
 			}
-			else if (TypeBox.SelectedItem.ToString() == "WPA With Key")
+			else if (TypeBox.SelectedItem?.ToString() == "WPA With Key")
 			{
 				if (KeyBox.Text.Length != 64)
 				{
 					System.Windows.Forms.MessageBox.Show("The key must contain exactly 64 hexadecimal characters.","Key Length Out Of Range");
 				}
 			}
-			else if (TypeBox.SelectedItem.ToString() == "WEP-40")
+			else if (TypeBox.SelectedItem?.ToString() == "WEP-40")
 			{
 				if (KeyBox.Text.Length != 10 && KeyBox.Text.Length != 5)
 				{
 					System.Windows.Forms.MessageBox.Show("The key must contain either exactly 5 ASCII characters or exactly 10 hexadecimal characters.","Key Length Out Of Range");
 				}
 			}
-			else if (TypeBox.SelectedItem.ToString() == "WEP-104")
+			else if (TypeBox.SelectedItem?.ToString() == "WEP-104")
 			{
 				if (KeyBox.Text.Length != 13 && KeyBox.Text.Length != 26)
 				{
@@ -348,16 +348,17 @@ namespace ASCOM.DalroTix.UI
 		}
 
 		/// <summary>
-		/// A failed reset is swallowed after a disconnect attempt. The reset message, the final
-		/// disconnect and Close then run no matter what happened.
+		/// A failed reset is reported after a disconnect attempt. The final disconnect and Close
+		/// then run no matter what happened.
 		/// </summary>
 		private void RestoreButton_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
 				SharedResources.GetGeminiConnectionManager(InstanceID).HubController.ResetWiFiControllerToDefaults();
+				System.Windows.Forms.MessageBox.Show("WiFi network information reset. If you wish to connect to the default WiFi network, wait approximately 30 seconds for the focuser hub to reconfigure itself, then use the setup dialog to reconnect to the hub.","Network Reset In Progress");
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
                 try
                 {
@@ -365,10 +366,10 @@ namespace ASCOM.DalroTix.UI
                 }
                 catch (Exception)
                 {}
+				System.Windows.Forms.MessageBox.Show("The WiFi network information was not reset:" + Environment.NewLine + ex.Message, "Network Reset Failed");
             }
             finally
 			{
-				System.Windows.Forms.MessageBox.Show("WiFi network information reset. If you wish to connect to the default WiFi network, wait approximately 30 seconds for the focuser hub to reconfigure itself, then use the setup dialog to reconnect to the hub.","Network Reset In Progress");
                 try
                 {
                     SharedResources.GetGeminiConnectionManager(InstanceID).DisconnectAllClients();
@@ -760,7 +761,7 @@ namespace ASCOM.DalroTix.UI
             this.IndexBox.Name = "IndexBox";
             this.IndexBox.Size = new System.Drawing.Size(120, 20);
             this.IndexBox.TabIndex = 4;
-            this.IndexBox.Text = "1";
+            this.IndexBox.SelectedIndex = 0;
             this.toolTip.SetToolTip(this.IndexBox, "The key index you are using if you have a WEP encrypted network");
             this.IndexBox.Leave += new System.EventHandler(this.IndexBox_Leave);
             // 

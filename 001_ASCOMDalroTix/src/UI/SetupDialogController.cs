@@ -334,10 +334,9 @@ namespace ASCOM.DalroTix.UI {
                     }
 
                     // When no port is known, the port text box is used. If that is empty too, the
-                    // fallback ":9760" already starts with a colon, which gives "address::9760"
-                    // once it is joined below.
+                    // default port 9760 is used.
                     if ((originalPort == null) || originalPort== "") {
-                        originalPort = string.IsNullOrEmpty(view.TcpPort.Text) ? ":9760" : view.TcpPort.Text;
+                        originalPort = string.IsNullOrEmpty(view.TcpPort.Text) ? "9760" : view.TcpPort.Text;
                     }
                     return $"{addressFromDialog}:{originalPort}";
                 }

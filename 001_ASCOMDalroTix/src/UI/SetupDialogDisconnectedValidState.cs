@@ -8,12 +8,14 @@ namespace ASCOM.DalroTix.UI
         public override void HandleConnectionStringChanged()
         {
             var connectionString = Controller.CreateCandidateConnectionString();
-            // This handler only checks validity and saves nothing. An edit that becomes invalid
-            // just switches to the invalid state.
+            // An edit that stays valid is saved; one that becomes invalid just switches to the
+            // invalid state.
             if (!Controller.IsConnectionStringValid(connectionString))
                 Controller.TransitionToState(
                     new SetupDialogDisconnectedInvalidState(Controller, View)
                 );
+            else
+                Controller.SaveConnectionString(connectionString);
         }
 
         public override void OnEnter()

@@ -164,7 +164,7 @@ namespace ASCOM.DalroTix.UI
         private void registerSecondDriver_CheckedChanged(object sender, EventArgs e)
         {
             // Skips the prompt when the box already matches the stored setting. On Cancel nothing
-            // is stored or registered.
+            // is stored or registered, and the box goes back to the stored setting.
             if (RegisterSecondDriver.Checked != SharedResources.RegisterSecondGemini &&
                 MessageBox.Show("This will change the number of Gemini ASCOM Drivers. This will require UAC confirmation. You may need to restart ASCOM programs or your computer before the new driver is available. Continue?", "Add or Remove Gemini?", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
@@ -198,17 +198,21 @@ namespace ASCOM.DalroTix.UI
                 else
                 {
                     // After the second instance is removed, the class factories are registered
-                    // again for what remains. Errors here are ignored.
+                    // again for what remains. A failure is logged and shown.
                     try
                     {
                         LocalServer.UnregisterInstance2();
                         LocalServer.RegisterClassFactories();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Optec.EventLogger.LogMessage(ex);
+                        MessageBox.Show("Failed to remove the second Hub Instance from the ASCOM Server, you may need to restart your computer before this change takes effect.");
                     }
                 }
             }
+            else
+                RegisterSecondDriver.Checked = SharedResources.RegisterSecondGemini;
         }
 
         private void checkBoxAltAzMode_CheckedChanged(object sender, EventArgs e)

@@ -28,6 +28,7 @@ namespace ASCOM.DalroTix.UI
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TempCompSetupForm));
             this.ModeA = new System.Windows.Forms.RadioButton();
             this.ModeB = new System.Windows.Forms.RadioButton();
@@ -57,7 +58,7 @@ namespace ASCOM.DalroTix.UI
             this.CloseBTN = new System.Windows.Forms.Button();
             this.DescriptionPanel = new System.Windows.Forms.Panel();
             this.CoeffPanel = new System.Windows.Forms.Panel();
-            this.toolTip = new System.Windows.Forms.ToolTip();
+            this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.DescriptionPanel.SuspendLayout();
             this.CoeffPanel.SuspendLayout();
             this.SuspendLayout();

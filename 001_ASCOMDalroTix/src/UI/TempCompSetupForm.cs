@@ -42,7 +42,7 @@ namespace ASCOM.DalroTix.UI
         public TempCompSetupForm()
         {
             this.InitializeComponent();
-            myFocuser.Connected = true;
+            if (myFocuser != null) myFocuser.Connected = true;
         }
         #endregion
 
@@ -187,6 +187,9 @@ namespace ASCOM.DalroTix.UI
                     //Name E
                     myFocuser.Action("SetTempCoeffName", "E|" + NameE.Text.ToString());
                 }
+                // What was applied is the new baseline for the next Apply.
+                OriginalCoeffs = NewCoeffs;
+                OriginalNames = new List<string> { NameA.Text, NameB.Text, NameC.Text, NameD.Text, NameE.Text };
             }
             catch (Exception ex)
             {

@@ -73,11 +73,11 @@ namespace ASCOM.DalroTix.UI.TemperatureCompensation
 
                 if (index < coefficeints.Count)
                 {
-                    // Value is set before Maximum and Minimum, so a stored coefficient outside the
-                    // designer's default range can throw here.
-                    controlPair.CoefficientControl.Value = coefficeints[index];
+                    // Maximum and Minimum are set before Value, so a stored coefficient outside the
+                    // designer's default range is taken.
                     controlPair.CoefficientControl.Maximum = focuser.MaxPositionInSteps;
                     controlPair.CoefficientControl.Minimum = -focuser.MaxPositionInSteps;
+                    controlPair.CoefficientControl.Value = coefficeints[index];
                     controlPair.CoefficientControl.Enabled = true;
                     controlPair.NameControl.Enabled = true;
                 }
