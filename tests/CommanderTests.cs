@@ -70,6 +70,27 @@ public class CommanderTests : IDisposable
         return string.Join(",", captions);
     }
 
+    /// <summary>A web server on a free loopback port that the version check reads from, answering each request with answer until closed.</summary>
+    private static HttpListener Web(Action<HttpListenerContext> answer)
+    {
+        var free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        var server = new HttpListener();
+        server.Prefixes.Add($"http://127.0.0.1:{port}/");
+        server.Start();
+        new Thread(() =>
+        {
+            try { while (true) { var context = server.GetContext(); answer(context); context.Response.Close(); } }
+            catch (Exception) { }   // closed
+        }) { IsBackground = true }.Start();
+        NewVersionChecker.VersionDocumentUrl = $"http://127.0.0.1:{port}/firmware/versions.xml";
+        return server;
+    }
+
+    private static void Write(HttpListenerContext context, byte[] body) => context.Response.OutputStream.Write(body, 0, body.Length);
+
     [Fact]
     public void WizardCoefficientIsNegatedTruncatedSlopeSavedToMode()
     {
@@ -88,7 +109,7 @@ public class CommanderTests : IDisposable
     }
 
     [Fact]
-    public void WizardAsksUnderFiveDegreesAndWarnsOutOfRange()
+    public void WizardAsksUnderFiveDegreesAndRefusesOutOfRange()
     {
         var wizard = new TempCompWizard(Focuser());
         Set(wizard, "FirstPosition", focuser.Position - 20000);
@@ -97,6 +118,20 @@ public class CommanderTests : IDisposable
         Assert.Equal("Continue?", Answering(() => Call(wizard, "button1_Click"), DialogResult.No));
         Assert.Equal(0, Get(wizard, "Coefficient"));
         Assert.Equal("Continue?,Coefficient Out Of Bounds", Answering(() => Call(wizard, "button1_Click"), DialogResult.Yes));
+        Assert.True(((Button)Get(wizard, "button1")).Enabled);   // still on step 4: capture again
+    }
+
+    /// <summary>A focuser read that fails while capturing (here: no temperature probe) is shown, and nothing is captured.</summary>
+    [Theory]
+    [InlineData(2)]
+    [InlineData(4)]
+    public void WizardCaptureFailureIsShownAndStaysOnStep(int step)
+    {
+        var wizard = new TempCompWizard(Focuser());
+        hub.Server.TemperatureProbe = false;
+        Set(wizard, "CurrentStep", step);
+        Assert.Equal("Point Not Captured", Answering(() => Call(wizard, "button1_Click"), DialogResult.OK));
+        Assert.True(((Button)Get(wizard, "button1")).Enabled);
     }
 
     [Theory]
@@ -113,6 +148,47 @@ public class CommanderTests : IDisposable
             Assert.Equal(question, Answering(() => Call(form, "BrowseBtn_Click"), DialogResult.No, file));
             Assert.Equal(question == "" ? file : "", ((TextBox)Get(form, "HexFilePathTB")).Text);
         }
+    }
+
+    [Fact]
+    public void FactoryResetWithoutSerialPortReportsTheError()
+    {
+        var form = new Firmware_Upgrade_Assistant(Focuser(), null);
+        Assert.Equal("Factory Reset,Error", Answering(() => Call(form, "FactoryReset_Click"), DialogResult.Yes));
+    }
+
+    [Fact]
+    public void ClosedAssistantNoLongerListensToTheBootloader()
+    {
+        var form = new Firmware_Upgrade_Assistant(null, null);
+        form.Dispose();
+        var listeners = (Delegate)typeof(ds30Loader.clsds30Loader).GetField("Writeing", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Assert.DoesNotContain(form, listeners?.GetInvocationList().Select(d => d.Target) ?? new object[0]);
+    }
+
+    /// <summary>Auto download: the version document and the HEAD request answer, the download itself fails.</summary>
+    [Fact]
+    public void FailedAutoDownloadIsShownAndEnablesNoUpload()
+    {
+        var server = Web(context =>
+        {
+            if (context.Request.Url.AbsolutePath.EndsWith(".xml"))
+                Write(context, File.ReadAllBytes(Path.Combine(Firmware, "versions.xml")));
+            else
+                context.Response.StatusCode = context.Request.HttpMethod == "HEAD" ? 200 : 500;
+        });
+        try
+        {
+            var form = new Firmware_Upgrade_Assistant(null, null);
+            Answering(() =>
+            {
+                Call(form, "AutoDownloadBtn_Click");
+                for (var start = DateTime.UtcNow; (bool)Get(form, "fileIsDownloading") && DateTime.UtcNow - start < TimeSpan.FromSeconds(10);)
+                    Application.DoEvents();
+            }, DialogResult.OK);
+            Assert.False(((Button)Get(form, "UploadNowBtn")).Enabled);
+        }
+        finally { server.Close(); }
     }
 
     /// <summary>The upload as the assistant runs it: the driver's serial endpoint on a pty bridged to the hub.</summary>
@@ -144,23 +220,9 @@ public class CommanderTests : IDisposable
     [Fact]
     public void VersionCheckerReadsDocumentAndFailsWhenUnreachable()
     {
-        var free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        var server = new HttpListener();
-        server.Prefixes.Add($"http://127.0.0.1:{port}/");
-        server.Start();
-        new Thread(() =>
-        {
-            var context = server.GetContext();
-            var body = File.ReadAllBytes(Path.Combine(Firmware, "versions.xml"));
-            context.Response.OutputStream.Write(body, 0, body.Length);
-            context.Response.Close();
-        }).Start();
-        NewVersionChecker.VersionDocumentUrl = $"http://127.0.0.1:{port}/firmware/versions.xml";
+        var server = Web(context => Write(context, File.ReadAllBytes(Path.Combine(Firmware, "versions.xml"))));
         Assert.True(new NewVersionChecker().GetLatestVersionInfo("GeminiFirmware", out Version version, out string url));
-        Assert.Equal($"1.3.0 http://127.0.0.1:{port}/firmware/Gemini V1.3.0.hex", version + " " + url);
+        Assert.Equal($"1.3.0 {server.Prefixes.First()}firmware/Gemini V1.3.0.hex", version + " " + url);
 
         server.Close();
         Assert.False(new NewVersionChecker().GetLatestVersionInfo("GeminiFirmware", out version, out url));

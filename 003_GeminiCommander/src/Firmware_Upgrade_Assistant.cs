@@ -154,6 +154,7 @@ namespace Gemini_Commander
                     if (MessageBox.Show("The firmware you have currently installed is already the latest version. Are you sure you want to continue?", "Warning", MessageBoxButtons.YesNo) == DialogResult.No)
                     {
                         this.Close();
+                        return;
                     }
                 }
             }
@@ -161,6 +162,7 @@ namespace Gemini_Commander
             {
                 Optec.EventLogger.LogMessage("Firmware upgrade error: " + ex.ToString() + " " + ex.Message, TraceLevel.Error);
                 MessageBox.Show("Firmware Version Check Error: " + ex.Message);
+                return;
             }
             finally
             {
@@ -182,16 +184,16 @@ namespace Gemini_Commander
                         myWebRequest.Method = "HEAD";
                         myWebRequest.Credentials = CredentialCache.DefaultCredentials;
                         HttpWebResponse Response;
-                        Response = (HttpWebResponse)myWebRequest.GetResponse();
-
-                        if (Response.StatusCode != HttpStatusCode.OK)
-                            throw new ApplicationException();
+                        using (Response = (HttpWebResponse)myWebRequest.GetResponse())
+                            if (Response.StatusCode != HttpStatusCode.OK)
+                                throw new ApplicationException();
                     }
                     catch (Exception ex)
                     {
                         Optec.EventLogger.LogMessage(ex?.ToString() ?? "", TraceLevel.Error);
                         MessageBox.Show("The auto-download file could not be found on the web server. Please contact Northwind technical support for the most recent hex file.", "Download Not Found");
                         this.Close();
+                        return;
                     }
 
                     webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
@@ -220,6 +222,13 @@ namespace Gemini_Commander
 
         void webClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Cancelled || e.Error != null)
+            {
+                fileIsDownloading = false;
+                DownloadingLBL.Text = "Download Failed!";
+                MessageBox.Show("Firmware Auto-Download Error: " + (e.Error != null ? e.Error.Message : "the download was cancelled."));
+                return;
+            }
             HexFilePathTB.Text = "(temporary location)/" + hexFileName;
             HexFilePathTB.Font = new Font(Font, FontStyle.Italic);
             fileIsDownloading = false;
@@ -623,11 +632,15 @@ namespace Gemini_Commander
                         if (port.BytesToRead > 0) port.ReadExisting();
                         port.Close();
                     }
+                    MessageBox.Show("Reset complete.");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("An error occurred during factory reset. " + ex.Message, "Error");
                 }
                 finally
                 {
                     this.UseWaitCursor = false;
-                    MessageBox.Show("Reset complete.");
                     this.Close();
                 }
             }
@@ -665,6 +678,7 @@ namespace Gemini_Commander
 
         protected override void Dispose(bool disposing)
         {
+            ds30Loader.clsds30Loader.Writeing -= new ds30Loader.clsds30Loader.WriteingDelegate(this.clsds30Loader_Writeing);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -270,7 +270,7 @@ namespace Gemini_Commander
             try
             {
                 // If the focuser has disconnected, the user is told and nothing is captured. Any
-                // error while reading the focuser is rethrown, wrapped, to the caller.
+                // error while reading the focuser is shown, and nothing is captured either.
                 if (!(((ASCOM.DriverAccess.AscomDriver)myFocuser).Connected))
                 {
                     MessageBox.Show("Focuser " + FocuserNameLBL.Text + " is no longer connected. Please reconnect and try again.", "Not Connected!");
@@ -282,7 +282,8 @@ namespace Gemini_Commander
             }
             catch (Exception e)
             {
-                throw new AccessViolationException("First Point Save Error", e);
+                MessageBox.Show("An error occurred while attempting to capture the first point. " + e.Message, "Point Not Captured");
+                return false;
             }
             return true;
         }
@@ -290,8 +291,16 @@ namespace Gemini_Commander
         private bool SaveSecondPoint()
         {
             //Step 4
-            SecondPosition = myFocuser.Position;
-            SecondTemp = myFocuser.Temperature;
+            try
+            {
+                SecondPosition = myFocuser.Position;
+                SecondTemp = myFocuser.Temperature;
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("An error occurred while attempting to capture the second point. " + e.Message, "Point Not Captured");
+                return false;
+            }
 
             // A difference under MIN_TEMP_CHANGE degrees (5) only asks for confirmation. Answering
             // No discards the reading and stays on step 4.
@@ -304,10 +313,10 @@ namespace Gemini_Commander
             }
             string error = "";
             // The coefficient is computed as soon as the second point is accepted, so step 5 can
-            // display it.
+            // display it. One out of range has been shown and keeps the wizard on step 4.
             if (!CalculateCoefficient(out error))
             {
-                throw new FormatException("Coefficient Calculation Error: " + error);
+                return false;
             }
             return true;
         }
@@ -323,11 +332,13 @@ namespace Gemini_Commander
             // The result is negated, and the int cast truncates toward zero, so 64.9 becomes 64
             // and -64.9 becomes -64.
             Coefficient = (int)(newCoefficient * -1.0);
-            // Only a message is shown here. The method still reports success afterwards.
+            // Out of range, the message is shown here and the method reports failure.
             if ((Coefficient < -9999) || (Coefficient > 9999))
             {
                 MessageBox.Show("The temperature coefficient must be in the range of -9999 to 9999. " +
                                 "The calculated coefficient is " + Coefficient.ToString() + ". Coefficient can not be saved.", "Coefficient Out Of Bounds");
+                errorString = "Coefficient Out Of Bounds";
+                return false;
             }
             errorString = "";
             return true;
@@ -390,7 +401,7 @@ namespace Gemini_Commander
             {
                 char currentMode;
                 // The first character of the reply is compared with the chosen letter. An empty
-                // reply throws, and that is rethrown below as a mode activation error.
+                // reply throws, and that is shown below as a mode activation error.
                 string mode = (((ASCOM.DriverAccess.AscomDriver)myFocuser).Action("GetSelectedTempCompMode", ""));
                 currentMode = mode[0];
                 if (currentMode != ModeCB.Text[0])
@@ -403,7 +414,7 @@ namespace Gemini_Commander
             }
             catch (Exception e)
             {
-                throw new ApplicationException("Mode Activation Error", e);
+                MessageBox.Show("An error occurred while attempting to make the mode active. " + e.Message, "Mode Activation Error");
             }
             return true;
         }
