@@ -127,11 +127,16 @@ public class AltAzTests
     {
         WithHubRotator(rotator =>
         {
-            rotator.SkyPAOffset = 300;
+            rotator.SkyPAOffset = 250;
             var core = new CoreInstance(() => rotator, () => new ASCOM.Simulator.Telescope { Connected = true });
-            WaitFor(() => core.ParallacticAngle != 0);
-            float target = (rotator.Position + core.ParallacticAngle + 20) % 360, step = 360f / rotator.MaxPositionInSteps;
+            // The core first turns the sky angle to 0, about 50 degrees mechanically.
+            WaitFor(() => rotator.Moving);
+            WaitFor(() => !rotator.Moving);
+            // 20 degrees back: a large negative error, which the core must still report as a move.
+            float target = (rotator.Position + core.ParallacticAngle + 340) % 360, step = 360f / rotator.MaxPositionInSteps;
             core.MoveRotator(target);
+            WaitFor(() => rotator.Moving);
+            Assert.True(core.IsMoving);
             Func<float> skyError = () => Math.Abs((rotator.Position + core.ParallacticAngle - target + 540) % 360 - 180);
             WaitFor(() => !rotator.Moving && skyError() < step && Math.Abs(core.ErrorInSteps) < 1);
             core.RunParallacticAngleCompensation = false;

@@ -99,7 +99,7 @@ namespace AltAzEngine
             {
                 // While compensating, movement within 12 steps of error is reported as not moving,
                 // so the small derotation corrections are hidden from callers.
-                if (RunParallacticAngleCompensation && ErrorInSteps < 12 && Rotator.Moving)
+                if (RunParallacticAngleCompensation && Math.Abs(ErrorInSteps) < 12 && Rotator.Moving)
                 {
                     return false;
                 }
@@ -357,20 +357,20 @@ namespace AltAzEngine
         /// Gates the telecope latitude access to once every 500 milliseconds. Telecope latitude is generally not expected to change. Most telecopes do not provide a notify
         /// on latitude change. So the best way to estimate this is to preiodicly update. 
         /// </summary>
-        TimeSpan NextLatitudeUpdateTime = DateTime.Now.TimeOfDay;
+        DateTime NextLatitudeUpdateTime = DateTime.UtcNow;
         double LatitudeGatedAccess
         {
             get
             {
-                // TimeOfDay wraps at midnight. Just before midnight the next time can exceed 24 h,
-                // which delays the update until that time-of-day is passed again.
-                if (DateTime.Now.TimeOfDay > NextLatitudeUpdateTime)
+                // The gate compares the full UTC date and time, so neither midnight nor a daylight
+                // saving change holds the next update back.
+                if (DateTime.UtcNow > NextLatitudeUpdateTime)
                 {
                     try
                     {
                         // The next time is set before the read, so a failing read is not retried
                         // for 500 ms.
-                        NextLatitudeUpdateTime = DateTime.Now.TimeOfDay.Add(new TimeSpan(0, 0, 0, 0, 500)); //gates the update rate of hte latitude to once every 1/2 second.
+                        NextLatitudeUpdateTime = DateTime.UtcNow.Add(new TimeSpan(0, 0, 0, 0, 500)); //gates the update rate of hte latitude to once every 1/2 second.
                         CachedLatitude = Telescope.SiteLatitude;
                     }
                     catch
@@ -446,17 +446,17 @@ namespace AltAzEngine
             return false;
         }
         bool RotatorConnected = false;
-        TimeSpan NextRotatorUpdateTime = DateTime.Now.TimeOfDay;
+        DateTime NextRotatorUpdateTime = DateTime.UtcNow;
         bool LastRotatorConnected
         {
             get
             {
                 // On failure the state stays disconnected until the next 250 ms window.
-                if (DateTime.Now.TimeOfDay > NextRotatorUpdateTime) //gate the application of Rotator.Connected to once in 250ms. This lows the start of execution for Derotator.
+                if (DateTime.UtcNow > NextRotatorUpdateTime) //gate the application of Rotator.Connected to once in 250ms. This lows the start of execution for Derotator.
                 {
                     try
                     {
-                        NextRotatorUpdateTime = DateTime.Now.TimeOfDay.Add(new TimeSpan(0, 0, 0, 0, 250));
+                        NextRotatorUpdateTime = DateTime.UtcNow.Add(new TimeSpan(0, 0, 0, 0, 250));
                         RotatorConnected = Rotator.Connected;
                     }
                     catch
