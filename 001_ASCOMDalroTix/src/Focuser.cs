@@ -369,8 +369,8 @@ namespace ASCOM.DalroTix
                     ret = SharedResources.GetTemperatureOffset(InstanceID).ToString(CultureInfo.InvariantCulture);
                     break;
                 case "SetTempOffset":
-                    SharedResources.SetTemperatureOffset(InstanceID, double.Parse(actionParameters, CultureInfo.InvariantCulture));
-                    TemperatureOffset = SharedResources.GetTemperatureOffset(InstanceID);
+                    TemperatureOffset = double.Parse(actionParameters, CultureInfo.InvariantCulture);
+                    SharedResources.SetTemperatureOffset(InstanceID, TemperatureOffset);
                     break;
                 // Reached only by names that pass the SupportedActions check but have no case
                 // above.
