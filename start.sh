@@ -19,13 +19,13 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 if ! listening 9760; then mono stubs/GeminiHub/$out/GeminiHub.exe 9760 >/tmp/gemini-hub.log 2>&1 & pids+=($!); sleep 2; fi
 if [ ! -e /tmp/gemini-tty ]; then socat pty,link=/tmp/gemini-tty,raw,echo=0 tcp:127.0.0.1:9760 & pids+=($!); sleep 1; fi
-server=001_ASCOMDalroTix/$out/ASCOM.DalroTix.exe
+server=ASCOM.DalroTix/$out/ASCOM.DalroTix.exe
 case "${1:-}" in
   server) shift; mono $server "$@" ;;
   client) shift; mono $server /register && mono examples/DriverClient/$out/DriverClient.exe "$@" ;;
   commander) shift
     if ! listening 8000; then (cd stubs/firmware && exec python3 -m http.server --bind 127.0.0.1 8000 >/tmp/firmware-web.log 2>&1) & pids+=($!); sleep 1; fi
     export GeminiVersionCheckUrl=http://127.0.0.1:8000/versions.xml
-    mono $server /register && mono 003_GeminiCommander/$out/GeminiCommander.exe "$@" ;;
+    mono $server /register && mono GeminiCommander/$out/GeminiCommander.exe "$@" ;;
   *) sed -n 2,5p "$0"; exit 2 ;;
 esac
