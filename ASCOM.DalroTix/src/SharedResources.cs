@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using ASCOM.DalroTix.UI;
 using ASCOM.Utilities;
-using AASCOM.DalroTix;
 using System.Xml.Serialization;
 
 namespace ASCOM.DalroTix
@@ -22,12 +21,12 @@ namespace ASCOM.DalroTix
 		public const string RotatorDriverId = "ASCOM.DalroTix.Rotator";
 		public const string FocuserDriverId = "ASCOM.DalroTix.Focuser";
 		private static readonly Dictionary<int, GeminiManager> Geminis;
-		internal static Dictionary<int, AASCOM.DalroTix.AltAzInstance> ActiveAltAzCores;
+		internal static Dictionary<int, AltAzInstance> ActiveAltAzCores;
 
 		static SharedResources()
 		{
 			Geminis = new Dictionary<int, GeminiManager>();
-			ActiveAltAzCores = new Dictionary<int, AASCOM.DalroTix.AltAzInstance>();
+			ActiveAltAzCores = new Dictionary<int, AltAzInstance>();
 			Telescopes = new Dictionary<int, ITelescopeV3>();
 
 			EventLogger.LogMessage("Creating Gemini Shared Resources", TraceLevel.Info);
@@ -488,7 +487,7 @@ namespace ASCOM.DalroTix
 		/// </summary>
 		internal static void DisposeAll()
 		{
-			foreach (KeyValuePair<int, AASCOM.DalroTix.AltAzInstance> kv in ActiveAltAzCores)
+			foreach (KeyValuePair<int, AltAzInstance> kv in ActiveAltAzCores)
 			{
 				try
 				{

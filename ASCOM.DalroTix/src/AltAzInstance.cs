@@ -3,7 +3,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace AASCOM.DalroTix
+namespace ASCOM.DalroTix
 {
     /// <summary>
     /// Per-instance container for an Alt/Az calculation engine instance.
@@ -11,7 +11,7 @@ namespace AASCOM.DalroTix
     internal class AltAzInstance : IDisposable
     {
         internal int InstanceID { get; private set;}
-        private ASCOM.DalroTix.AltAzMonitor AltAzMonitorUI { get; set; }
+        private AltAzMonitor AltAzMonitorUI { get; set; }
         internal AltAzEngine.CoreInstance AltAzCore { get; private set; }
 
         /// <summary>
@@ -23,8 +23,8 @@ namespace AASCOM.DalroTix
             // The delegates look up the rotator and telescope on each call, so the engine follows
             // whatever the shared resources hold for this ID.
             AltAzCore = new AltAzEngine.CoreInstance(
-                    () => ASCOM.DalroTix.SharedResources.GetGemini(InstanceID).RotatorControllerInstance,
-                    () => ASCOM.DalroTix.SharedResources.GetTelescope(InstanceID)
+                    () => SharedResources.GetGemini(InstanceID).RotatorControllerInstance,
+                    () => SharedResources.GetTelescope(InstanceID)
                 );
         }
 
@@ -34,7 +34,7 @@ namespace AASCOM.DalroTix
         internal void InitUI()
         {
             // The monitor needs InstanceID, so the constructor must run before this.
-            this.AltAzMonitorUI = new ASCOM.DalroTix.AltAzMonitor(InstanceID);
+            this.AltAzMonitorUI = new AltAzMonitor(InstanceID);
             // Spin Off Thread & Show
             new Thread(() => { AltAzMonitorUI.ShowDialog(); }).Start();
         }
