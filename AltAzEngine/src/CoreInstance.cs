@@ -35,8 +35,7 @@ namespace AltAzEngine
             GetTelescope = getTelescope;
             // The worker starts in the constructor and loops forever. As a background thread it
             // does not keep the process alive.
-            ThreadStart threadWorker1 = DerotationThreadWorker;
-            derotationThread = new Thread(threadWorker1);
+            derotationThread = new Thread(DerotationThreadWorker);
             derotationThread.IsBackground = true;
             derotationThread.Start();
         }
@@ -199,7 +198,7 @@ namespace AltAzEngine
                     {
                         if (RotatorOKToSolvePosition())
                         {
-                            LastRotatorAngle = (float)Rotator.Position;
+                            LastRotatorAngle = Rotator.Position;
                         }
                         if (AbleToDerotate)
                         {
