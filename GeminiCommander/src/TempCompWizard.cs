@@ -200,14 +200,14 @@ namespace Gemini_Commander
         {
             InitializeComponent();
             myFocuser = focuser;
-            this.Name = ((ASCOM.DriverAccess.AscomDriver)myFocuser).Action("GetDeviceNickname", "");
+            this.Name = myFocuser.Action("GetDeviceNickname", "");
         }
 
         private void TempCompWizard_Load(object sender, EventArgs e)
         {
             // The nickname is fetched again here for the label, which also appears in the
             // disconnect message.
-            FocuserNameLBL.Text = ((ASCOM.DriverAccess.AscomDriver)myFocuser).Action("GetDeviceNickname", "");
+            FocuserNameLBL.Text = myFocuser.Action("GetDeviceNickname", "");
             CurrentStep = 1;
             CurrentStepChanged();
         }
@@ -271,7 +271,7 @@ namespace Gemini_Commander
             {
                 // If the focuser has disconnected, the user is told and nothing is captured. Any
                 // error while reading the focuser is shown, and nothing is captured either.
-                if (!(((ASCOM.DriverAccess.AscomDriver)myFocuser).Connected))
+                if (!myFocuser.Connected)
                 {
                     MessageBox.Show("Focuser " + FocuserNameLBL.Text + " is no longer connected. Please reconnect and try again.", "Not Connected!");
                     return false;
@@ -351,7 +351,7 @@ namespace Gemini_Commander
         private bool SaveCoefficient()
         {
             //Step5
-            if (!(((ASCOM.DriverAccess.AscomDriver)myFocuser).Connected))
+            if (!myFocuser.Connected)
             {
                 MessageBox.Show("The Focuser is no longer connected. Please reconnect to the focuser and try again.", "Connection Lost");
                 return false;
@@ -375,7 +375,7 @@ namespace Gemini_Commander
 
             try
             {
-                ((ASCOM.DriverAccess.AscomDriver)myFocuser).Action("SetTempCoeffValue",
+                myFocuser.Action("SetTempCoeffValue",
                                       ModeCB.Text[0].ToString() + "|" + Coefficient.ToString("0000"));
             }
             catch (Exception e)
@@ -386,7 +386,7 @@ namespace Gemini_Commander
             //Store Nickname
             try
             {
-                ((ASCOM.DriverAccess.AscomDriver)myFocuser).Action("SetTempCoeffName",
+                myFocuser.Action("SetTempCoeffName",
                                       ModeCB.Text[0].ToString() + "|" + ModeNicknameTB.Text);
             }
             catch (Exception e)
@@ -402,13 +402,13 @@ namespace Gemini_Commander
                 char currentMode;
                 // The first character of the reply is compared with the chosen letter. An empty
                 // reply throws, and that is shown below as a mode activation error.
-                string mode = (((ASCOM.DriverAccess.AscomDriver)myFocuser).Action("GetSelectedTempCompMode", ""));
+                string mode = myFocuser.Action("GetSelectedTempCompMode", "");
                 currentMode = mode[0];
                 if (currentMode != ModeCB.Text[0])
                 {
                     if (MessageBox.Show("Would you like to make mode " + ModeCB.Text[0].ToString() + " the active temp comp mode for this focuser?", "Set Mode Active?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        ((ASCOM.DriverAccess.AscomDriver)myFocuser).Action("SetTempCompMode", ModeCB.Text.Substring(0, 1));
+                        myFocuser.Action("SetTempCompMode", ModeCB.Text.Substring(0, 1));
                     }
                 }
             }
