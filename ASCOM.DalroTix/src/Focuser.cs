@@ -53,8 +53,7 @@ namespace ASCOM.DalroTix
         {
             get
             {
-                GeminiManager gemcon = SharedResources.GetGemini(InstanceID);
-                return gemcon.FocusControllerInstance;
+                return SharedResources.GetGemini(InstanceID).FocusControllerInstance;
             }
         }
 

@@ -63,12 +63,12 @@ namespace ASCOM.DalroTix.UI {
             // Cancel starts true so that any early return keeps focus in the text box; only the
             // path that passes every check clears it.
             e.Cancel = true;  // assume failure until all validation passes
-            var temporaryString = view.Nickname.Text;
-            if (string.IsNullOrEmpty(temporaryString)) {
+            var nickname = view.Nickname.Text;
+            if (string.IsNullOrEmpty(nickname)) {
                 view.ErrorProvider.SetError(view.Nickname, "The nickname must not be empty.");
                 return;
             }
-            if (temporaryString.Length > NicknameMaximumLength) {
+            if (nickname.Length > NicknameMaximumLength) {
                 var message = $"The nickname can be at most {NicknameMaximumLength} characters.";
                 view.ErrorProvider.SetError(view.Nickname, message);
                 return;

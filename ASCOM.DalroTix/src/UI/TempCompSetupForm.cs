@@ -165,27 +165,27 @@ namespace ASCOM.DalroTix.UI
                 if (OriginalNames[0] != NameA.Text)
                 {
                     //Name A
-                    myFocuser.Action("SetTempCoeffName", "A|" + NameA.Text.ToString());
+                    myFocuser.Action("SetTempCoeffName", "A|" + NameA.Text);
                 }
                 if (OriginalNames[1] != NameB.Text)
                 {
                     //Name B
-                    myFocuser.Action("SetTempCoeffName", "B|" + NameB.Text.ToString());
+                    myFocuser.Action("SetTempCoeffName", "B|" + NameB.Text);
                 }
                 if (OriginalNames[2] != NameC.Text)
                 {
                     //Name C
-                    myFocuser.Action("SetTempCoeffName", "C|" + NameC.Text.ToString());
+                    myFocuser.Action("SetTempCoeffName", "C|" + NameC.Text);
                 }
                 if (OriginalNames[3] != NameD.Text)
                 {
                     //Name D
-                    myFocuser.Action("SetTempCoeffName", "D|" + NameD.Text.ToString());
+                    myFocuser.Action("SetTempCoeffName", "D|" + NameD.Text);
                 }
                 if (OriginalNames[4] != NameE.Text)
                 {
                     //Name E
-                    myFocuser.Action("SetTempCoeffName", "E|" + NameE.Text.ToString());
+                    myFocuser.Action("SetTempCoeffName", "E|" + NameE.Text);
                 }
                 // What was applied is the new baseline for the next Apply.
                 OriginalCoeffs = NewCoeffs;
