@@ -145,7 +145,7 @@ public class SetupDialogTests : IDisposable
         Tcp(v, "127.0.0.5 - Ethernet");
         Assert.Equal("127.0.0.5:1234", c.CreateCandidateConnectionString());
 
-        c.GetType().GetField("IPAddresses", Any).SetValue(c, new List<SetupDialogController.ConnectionDetials> { new SetupDialogController.ConnectionDetials("127.0.0.5", 9761) });
+        c.GetType().GetField("IPAddresses", Any).SetValue(c, new List<SetupDialogController.ConnectionDetails> { new SetupDialogController.ConnectionDetails("127.0.0.5", 9761) });
         Assert.Equal("127.0.0.5:9761", c.CreateCandidateConnectionString());
         Assert.Equal("9761", SharedResources.GetTCPPort(0));
 
@@ -190,8 +190,8 @@ public class SetupDialogTests : IDisposable
         var v = Get<FocuserConfigurationForm>(c, "view");
         Focuser.SetHomeAtStart(!before.HomeAtStartup); // changed behind the dialog, untouched in it
         v.Nickname.Text = before.Nickname + "x";
-        v.BaclashCompensationEnabled.Checked = !before.BacklashCompensationEnabled;
-        v.BaclashCompensationSteps.Value = before.BacklashCompensationSteps + 1;
+        v.BacklashCompensationEnabled.Checked = !before.BacklashCompensationEnabled;
+        v.BacklashCompensationSteps.Value = before.BacklashCompensationSteps + 1;
         v.TemperatureCompensationAtStart.Checked = !before.TemperatureCompensationEnabledAtStartup;
         v.TemperatureOffset.Value = -1.5m;
         Call(c, "setFocuserConfigurationFromView");
@@ -215,7 +215,7 @@ public class SetupDialogTests : IDisposable
         var v = Get<RotatorConfigurationForm>(c, "view");
         Rotator.SetHomeAtStartup(!before.HomeAtStartup); // changed behind the dialog, untouched in it
         v.Nickname.Text = before.Nickname + "x";
-        v.BaclashCompensationEnabled.Checked = !before.BacklashCompensationEnabled;
+        v.BacklashCompensationEnabled.Checked = !before.BacklashCompensationEnabled;
         v.BacklashCompensationSteps.Value = before.BacklashCompensationSteps + 1;
         v.ReverseDirection.Checked = !reversed;
         Call(c, "SetRotatorConfigurationFromView");

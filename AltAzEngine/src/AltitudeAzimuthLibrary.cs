@@ -9,14 +9,14 @@ namespace AltAzEngine
         /// Provides the speed at which to adjust the rotator for a given azimuth to keep the angle to the north constant.
         /// </summary>
         /// <param name="latitudeInDegrees">The latitude of the observation in degrees.</param>
-        /// <param name="aziumthInDegrees">The azimuth of the telescope in degrees.</param>
+        /// <param name="azimuthInDegrees">The azimuth of the telescope in degrees.</param>
         /// <param name="altitudeInDegrees">The altitude of the telescope in degrees.</param>
-        internal static double RotationRate(double latitudeInDegrees, double aziumthInDegrees, double altitudeInDegrees)
+        internal static double RotationRate(double latitudeInDegrees, double azimuthInDegrees, double altitudeInDegrees)
         {
             // Cos(altitude) is zero at the zenith, so the rate grows without bound as altitude
             // nears 90 degrees. Units are degrees per second because the Earth rotation constant
             // is.
-            return AstronomyConstants.EarthRotationRateDegreesPerSecond * Math.Cos(latitudeInDegrees.ToRadians())*Math.Cos(aziumthInDegrees.ToRadians())/Math.Cos(altitudeInDegrees.ToRadians());
+            return AstronomyConstants.EarthRotationRateDegreesPerSecond * Math.Cos(latitudeInDegrees.ToRadians())*Math.Cos(azimuthInDegrees.ToRadians())/Math.Cos(altitudeInDegrees.ToRadians());
         }
         /// <summary>
         /// Converts horizon coordinates to declination in degrees, with azimuth measured from
@@ -34,10 +34,10 @@ namespace AltAzEngine
         /// Returns the hour angle in degrees in the range -180 to 180. Atan2 keeps the quadrant
         /// that a plain Atan would lose.
         /// </summary>
-        internal static double HourAngle(double latitudeInDegrees, double aziumthInDegrees, double altitudeInDegrees)
+        internal static double HourAngle(double latitudeInDegrees, double azimuthInDegrees, double altitudeInDegrees)
         {
             double latitudeInRadians = latitudeInDegrees.ToRadians();
-            double azimuthInRadians = aziumthInDegrees.ToRadians();
+            double azimuthInRadians = azimuthInDegrees.ToRadians();
             double altitudeInRadians = altitudeInDegrees.ToRadians();
             double y = -1.0 * Math.Cos(altitudeInRadians) * Math.Sin(azimuthInRadians);
             double x = Math.Sin(altitudeInRadians) * Math.Cos(latitudeInRadians) - Math.Cos(altitudeInRadians) * Math.Cos(azimuthInRadians) * Math.Sin(latitudeInRadians);
@@ -47,10 +47,10 @@ namespace AltAzEngine
         /// Goes from alt-az to equatorial and then computes the parallactic angle from hour angle,
         /// declination and latitude. The result is in degrees, -180 to 180.
         /// </summary>
-        internal static double FindParallacticAngle(double latitudeInDegrees, double aziumthInDegrees, double altitudeInDegrees)
+        internal static double FindParallacticAngle(double latitudeInDegrees, double azimuthInDegrees, double altitudeInDegrees)
         {
-            double declination = Declination(latitudeInDegrees, aziumthInDegrees, altitudeInDegrees);
-            double hourAngle = HourAngle(latitudeInDegrees, aziumthInDegrees, altitudeInDegrees);
+            double declination = Declination(latitudeInDegrees, azimuthInDegrees, altitudeInDegrees);
+            double hourAngle = HourAngle(latitudeInDegrees, azimuthInDegrees, altitudeInDegrees);
 
             double decRadians = declination.ToRadians();
             double HARadians = hourAngle.ToRadians();

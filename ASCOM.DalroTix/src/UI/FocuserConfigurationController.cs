@@ -110,20 +110,20 @@ namespace ASCOM.DalroTix.UI
 		{
 			var config = focuser.CurrentConfiguration;
 
-			view.BaclashCompensationEnabled.Checked = config.BacklashCompensationEnabled;
+			view.BacklashCompensationEnabled.Checked = config.BacklashCompensationEnabled;
 			// Widened to a larger stored step count, so that OK leaves it as it is.
-			view.BaclashCompensationSteps.Maximum = Math.Max(MaximumBacklashSteps, config.BacklashCompensationSteps);
+			view.BacklashCompensationSteps.Maximum = Math.Max(MaximumBacklashSteps, config.BacklashCompensationSteps);
 			// A stored step count below the spinner range makes setting Value throw. It is
 			// logged and the spinner keeps its previous value.
 			try
 			{
-				view.BaclashCompensationSteps.Value = config.BacklashCompensationSteps;
+				view.BacklashCompensationSteps.Value = config.BacklashCompensationSteps;
 			}
 			catch (Exception ex)
 			{
 				EventLogger.LogMessage(ex);
 			}
-			view.BaclashCompensationSteps.Enabled = config.BacklashCompensationEnabled;
+			view.BacklashCompensationSteps.Enabled = config.BacklashCompensationEnabled;
 
 			view.HomeOnStart.Checked = config.HomeAtStartup;
 			view.TemperatureCompensationAtStart.Checked = config.TemperatureCompensationEnabledAtStartup;
@@ -141,13 +141,13 @@ namespace ASCOM.DalroTix.UI
 		/// </summary>
 		private void setFocuserConfigurationFromView()
 		{
-			if (view.BaclashCompensationEnabled.Checked != initialConfiguration.BacklashCompensationEnabled)
+			if (view.BacklashCompensationEnabled.Checked != initialConfiguration.BacklashCompensationEnabled)
 			{
-				SafeCommand(() => { focuser.SetBacklashCompensationMode(view.BaclashCompensationEnabled.Checked); }, "Enable backlash compensation");
+				SafeCommand(() => { focuser.SetBacklashCompensationMode(view.BacklashCompensationEnabled.Checked); }, "Enable backlash compensation");
 			}
-			if (view.BaclashCompensationSteps.Value != initialConfiguration.BacklashCompensationSteps)
+			if (view.BacklashCompensationSteps.Value != initialConfiguration.BacklashCompensationSteps)
 			{
-				SafeCommand(() => { focuser.SetBacklashCompensationSteps((int)view.BaclashCompensationSteps.Value); }, "Set Backlash Amount");
+				SafeCommand(() => { focuser.SetBacklashCompensationSteps((int)view.BacklashCompensationSteps.Value); }, "Set Backlash Amount");
 			}
 			if (initialConfiguration.Nickname != view.Nickname.Text)
 			{

@@ -31,8 +31,8 @@ namespace ASCOM.DalroTix.UI
             this.components = new System.ComponentModel.Container();
             this.labelNickname = new System.Windows.Forms.Label();
             this.Nickname = new System.Windows.Forms.TextBox();
-            this.BaclashCompensationEnabled = new System.Windows.Forms.CheckBox();
-            this.BaclashCompensationSteps = new System.Windows.Forms.NumericUpDown();
+            this.BacklashCompensationEnabled = new System.Windows.Forms.CheckBox();
+            this.BacklashCompensationSteps = new System.Windows.Forms.NumericUpDown();
             this.labelSteps = new System.Windows.Forms.Label();
             this.HomeOnStart = new System.Windows.Forms.CheckBox();
             this.TemperatureCompensationAtStart = new System.Windows.Forms.CheckBox();
@@ -42,7 +42,7 @@ namespace ASCOM.DalroTix.UI
             this.OK = new System.Windows.Forms.Button();
             this.Cancel = new System.Windows.Forms.Button();
             this.ErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
-            ((System.ComponentModel.ISupportInitialize)(this.BaclashCompensationSteps)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BacklashCompensationSteps)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.TemperatureOffset)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ErrorProvider)).BeginInit();
             this.SuspendLayout();
@@ -63,24 +63,24 @@ namespace ASCOM.DalroTix.UI
             this.Nickname.Size = new System.Drawing.Size(150, 20);
             this.Nickname.TabIndex = 1;
             // 
-            // BaclashCompensationEnabled
+            // BacklashCompensationEnabled
             // 
-            this.BaclashCompensationEnabled.AutoSize = true;
-            this.BaclashCompensationEnabled.Location = new System.Drawing.Point(15, 43);
-            this.BaclashCompensationEnabled.Name = "BaclashCompensationEnabled";
-            this.BaclashCompensationEnabled.Size = new System.Drawing.Size(109, 17);
-            this.BaclashCompensationEnabled.TabIndex = 2;
-            this.BaclashCompensationEnabled.Text = "Backlash comp.";
-            this.BaclashCompensationEnabled.UseVisualStyleBackColor = true;
-            this.BaclashCompensationEnabled.CheckedChanged += new System.EventHandler(this.BaclashCompensationEnabled_CheckedChanged);
+            this.BacklashCompensationEnabled.AutoSize = true;
+            this.BacklashCompensationEnabled.Location = new System.Drawing.Point(15, 43);
+            this.BacklashCompensationEnabled.Name = "BacklashCompensationEnabled";
+            this.BacklashCompensationEnabled.Size = new System.Drawing.Size(109, 17);
+            this.BacklashCompensationEnabled.TabIndex = 2;
+            this.BacklashCompensationEnabled.Text = "Backlash comp.";
+            this.BacklashCompensationEnabled.UseVisualStyleBackColor = true;
+            this.BacklashCompensationEnabled.CheckedChanged += new System.EventHandler(this.BacklashCompensationEnabled_CheckedChanged);
             // 
-            // BaclashCompensationSteps
+            // BacklashCompensationSteps
             // 
-            this.BaclashCompensationSteps.Enabled = false;
-            this.BaclashCompensationSteps.Location = new System.Drawing.Point(130, 42);
-            this.BaclashCompensationSteps.Name = "BaclashCompensationSteps";
-            this.BaclashCompensationSteps.Size = new System.Drawing.Size(70, 20);
-            this.BaclashCompensationSteps.TabIndex = 3;
+            this.BacklashCompensationSteps.Enabled = false;
+            this.BacklashCompensationSteps.Location = new System.Drawing.Point(130, 42);
+            this.BacklashCompensationSteps.Name = "BacklashCompensationSteps";
+            this.BacklashCompensationSteps.Size = new System.Drawing.Size(70, 20);
+            this.BacklashCompensationSteps.TabIndex = 3;
             // 
             // labelSteps
             // 
@@ -192,8 +192,8 @@ namespace ASCOM.DalroTix.UI
             this.Controls.Add(this.TemperatureCompensationAtStart);
             this.Controls.Add(this.HomeOnStart);
             this.Controls.Add(this.labelSteps);
-            this.Controls.Add(this.BaclashCompensationSteps);
-            this.Controls.Add(this.BaclashCompensationEnabled);
+            this.Controls.Add(this.BacklashCompensationSteps);
+            this.Controls.Add(this.BacklashCompensationEnabled);
             this.Controls.Add(this.Nickname);
             this.Controls.Add(this.labelNickname);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -203,7 +203,7 @@ namespace ASCOM.DalroTix.UI
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Focuser Configuration";
-            ((System.ComponentModel.ISupportInitialize)(this.BaclashCompensationSteps)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BacklashCompensationSteps)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.TemperatureOffset)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ErrorProvider)).EndInit();
             this.ResumeLayout(false);
@@ -215,8 +215,8 @@ namespace ASCOM.DalroTix.UI
 
         private System.Windows.Forms.Label labelNickname;
         internal System.Windows.Forms.TextBox Nickname;
-        internal System.Windows.Forms.CheckBox BaclashCompensationEnabled;
-        internal System.Windows.Forms.NumericUpDown BaclashCompensationSteps;
+        internal System.Windows.Forms.CheckBox BacklashCompensationEnabled;
+        internal System.Windows.Forms.NumericUpDown BacklashCompensationSteps;
         private System.Windows.Forms.Label labelSteps;
         internal System.Windows.Forms.CheckBox HomeOnStart;
         internal System.Windows.Forms.CheckBox TemperatureCompensationAtStart;

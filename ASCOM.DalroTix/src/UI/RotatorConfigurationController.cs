@@ -83,7 +83,7 @@ namespace ASCOM.DalroTix.UI {
         /// </summary>
         private void SetInitialControlStates() {
             var rotatorConfiguration = rotator.CurrentConfiguration;
-            view.BaclashCompensationEnabled.Checked = rotatorConfiguration.BacklashCompensationEnabled;
+            view.BacklashCompensationEnabled.Checked = rotatorConfiguration.BacklashCompensationEnabled;
             // The maximum must be set before Value, or a stored step count above the control's
             // default maximum would be rejected when assigned.
             view.BacklashCompensationSteps.Maximum = MaximumBacklashSteps;
@@ -104,8 +104,8 @@ namespace ASCOM.DalroTix.UI {
             // Each setting is sent only when it differs from the snapshot taken when the dialog
             // opened, so pressing OK without changes sends no commands. Each command runs through
             // SafeCommand under its own label, so one failing setting does not stop the others.
-            if (view.BaclashCompensationEnabled.Checked != initialConfiguration.BacklashCompensationEnabled) {
-                SafeCommand(() => rotator.SetBacklashCompensationMode(view.BaclashCompensationEnabled.Checked), "Enable backlash compensation");
+            if (view.BacklashCompensationEnabled.Checked != initialConfiguration.BacklashCompensationEnabled) {
+                SafeCommand(() => rotator.SetBacklashCompensationMode(view.BacklashCompensationEnabled.Checked), "Enable backlash compensation");
             }
             if (view.BacklashCompensationSteps.Value != initialConfiguration.BacklashCompensationSteps) {
                 SafeCommand(() => rotator.SetBacklashCompensationSteps((int)view.BacklashCompensationSteps.Value), "Set Backlash Amount");  

@@ -31,7 +31,7 @@ namespace ASCOM.DalroTix.UI
             this.components = new System.ComponentModel.Container();
             this.labelNickname = new System.Windows.Forms.Label();
             this.Nickname = new System.Windows.Forms.TextBox();
-            this.BaclashCompensationEnabled = new System.Windows.Forms.CheckBox();
+            this.BacklashCompensationEnabled = new System.Windows.Forms.CheckBox();
             this.BacklashCompensationSteps = new System.Windows.Forms.NumericUpDown();
             this.labelSteps = new System.Windows.Forms.Label();
             this.HomeOnStart = new System.Windows.Forms.CheckBox();
@@ -59,16 +59,16 @@ namespace ASCOM.DalroTix.UI
             this.Nickname.Size = new System.Drawing.Size(150, 20);
             this.Nickname.TabIndex = 1;
             // 
-            // BaclashCompensationEnabled
+            // BacklashCompensationEnabled
             // 
-            this.BaclashCompensationEnabled.AutoSize = true;
-            this.BaclashCompensationEnabled.Location = new System.Drawing.Point(15, 43);
-            this.BaclashCompensationEnabled.Name = "BaclashCompensationEnabled";
-            this.BaclashCompensationEnabled.Size = new System.Drawing.Size(109, 17);
-            this.BaclashCompensationEnabled.TabIndex = 2;
-            this.BaclashCompensationEnabled.Text = "Backlash comp.";
-            this.BaclashCompensationEnabled.UseVisualStyleBackColor = true;
-            this.BaclashCompensationEnabled.CheckedChanged += new System.EventHandler(this.BaclashCompensationEnabled_CheckedChanged);
+            this.BacklashCompensationEnabled.AutoSize = true;
+            this.BacklashCompensationEnabled.Location = new System.Drawing.Point(15, 43);
+            this.BacklashCompensationEnabled.Name = "BacklashCompensationEnabled";
+            this.BacklashCompensationEnabled.Size = new System.Drawing.Size(109, 17);
+            this.BacklashCompensationEnabled.TabIndex = 2;
+            this.BacklashCompensationEnabled.Text = "Backlash comp.";
+            this.BacklashCompensationEnabled.UseVisualStyleBackColor = true;
+            this.BacklashCompensationEnabled.CheckedChanged += new System.EventHandler(this.BacklashCompensationEnabled_CheckedChanged);
             // 
             // BacklashCompensationSteps
             // 
@@ -145,7 +145,7 @@ namespace ASCOM.DalroTix.UI
             this.Controls.Add(this.HomeOnStart);
             this.Controls.Add(this.labelSteps);
             this.Controls.Add(this.BacklashCompensationSteps);
-            this.Controls.Add(this.BaclashCompensationEnabled);
+            this.Controls.Add(this.BacklashCompensationEnabled);
             this.Controls.Add(this.Nickname);
             this.Controls.Add(this.labelNickname);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -166,7 +166,7 @@ namespace ASCOM.DalroTix.UI
 
         private System.Windows.Forms.Label labelNickname;
         internal System.Windows.Forms.TextBox Nickname;
-        internal System.Windows.Forms.CheckBox BaclashCompensationEnabled;
+        internal System.Windows.Forms.CheckBox BacklashCompensationEnabled;
         internal System.Windows.Forms.NumericUpDown BacklashCompensationSteps;
         private System.Windows.Forms.Label labelSteps;
         internal System.Windows.Forms.CheckBox HomeOnStart;

@@ -13,9 +13,9 @@ namespace ASCOM.DalroTix.UI
             InitializeComponent();
         }
 
-        private void BaclashCompensationEnabled_CheckedChanged(object sender, EventArgs e)
+        private void BacklashCompensationEnabled_CheckedChanged(object sender, EventArgs e)
         {
-            BacklashCompensationSteps.Enabled = BaclashCompensationEnabled.Checked;
+            BacklashCompensationSteps.Enabled = BacklashCompensationEnabled.Checked;
         }
     }
 }

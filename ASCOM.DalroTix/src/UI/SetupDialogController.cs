@@ -18,7 +18,7 @@ namespace ASCOM.DalroTix.UI {
         
         private readonly SetupDialogForm view;
         internal readonly int InstanceID;
-        List<ConnectionDetials> IPAddresses = new List<ConnectionDetials>();
+        List<ConnectionDetails> IPAddresses = new List<ConnectionDetails>();
 
         public SetupDialogController(int instanceID) {
             InstanceID = instanceID;
@@ -194,17 +194,17 @@ namespace ASCOM.DalroTix.UI {
                     // Discovery replies are classified by name. "GEMINI" devices use port 9760 and
                     // "OPTECWIFI" devices use port 9761. Replies matching neither are dropped.
                     if (udpFoundDevice.Item2.Contains("GEMINI")) { // Only add Gemini's to the list
-                        var udpFoundConnection = new ConnectionDetials($"{udpFoundDevice.Item1}", 9760);
-                        // Contains relies on ConnectionDetials.Equals, so a device found by both
+                        var udpFoundConnection = new ConnectionDetails($"{udpFoundDevice.Item1}", 9760);
+                        // Contains relies on ConnectionDetails.Equals, so a device found by both
                         // DNS and UDP discovery with the same address and port is listed once.
                         if (!MyIPAddresses.Contains(udpFoundConnection)) {
-                            MyIPAddresses = MyIPAddresses.Concat(new ConnectionDetials[] { udpFoundConnection });
+                            MyIPAddresses = MyIPAddresses.Concat(new ConnectionDetails[] { udpFoundConnection });
                         }
                     }
                     else if (udpFoundDevice.Item2.Contains("OPTECWIFI")) { 
-                        var udpFoundConnection = new ConnectionDetials($"{udpFoundDevice.Item1}", 9761);
+                        var udpFoundConnection = new ConnectionDetails($"{udpFoundDevice.Item1}", 9761);
                         if (!MyIPAddresses.Contains(udpFoundConnection)) {
-                            MyIPAddresses = MyIPAddresses.Concat(new ConnectionDetials[] { udpFoundConnection });
+                            MyIPAddresses = MyIPAddresses.Concat(new ConnectionDetails[] { udpFoundConnection });
                         }
                     }
                 }
@@ -412,13 +412,13 @@ namespace ASCOM.DalroTix.UI {
         /// <param name="netbiosName">  The name of the netbios. </param>
         /// <param name="port">         The port. </param>
         /// <returns> The IP address for the gemini host. </returns>
-        private IEnumerable<ConnectionDetials> GetIPsForGeminiHost(string netbiosName, int port) {
-            var ips = new List<ConnectionDetials>();
+        private IEnumerable<ConnectionDetails> GetIPsForGeminiHost(string netbiosName, int port) {
+            var ips = new List<ConnectionDetails>();
             try {
                 // The device name is resolved through DNS. A failed lookup is logged and gives an
                 // empty list rather than an exception.
                 foreach (var ip in Dns.GetHostAddresses(netbiosName)) {
-                    ips.Add(new ConnectionDetials($"{ip}", port));
+                    ips.Add(new ConnectionDetails($"{ip}", port));
                 }
             }
             catch (Exception e) {
@@ -430,10 +430,10 @@ namespace ASCOM.DalroTix.UI {
         /// <summary> Searches  for the network for gemini devices.
         /// </summary>
         /// <returns> The network for gemini devices. </returns>
-        internal IEnumerable<ConnectionDetials> SearchNetworkForGeminiDevices() {
+        internal IEnumerable<ConnectionDetails> SearchNetworkForGeminiDevices() {
             var possibleGeminiIPs = GetIPsForGeminiHost("GEMINI", 9760);
             var possibleOptecWifiIPs = GetIPsForGeminiHost("OPTECWIFI", 9761);
-            // Union removes duplicates through ConnectionDetials equality, and is evaluated lazily
+            // Union removes duplicates through ConnectionDetails equality, and is evaluated lazily
             // when enumerated.
             var allDiscoveredDevices = possibleGeminiIPs.Union(possibleOptecWifiIPs);
             return allDiscoveredDevices;
@@ -448,17 +448,17 @@ namespace ASCOM.DalroTix.UI {
 
         /// <summary> An IP address together with the TCP port a device listens on.
         /// </summary>
-        internal class ConnectionDetials {
+        internal class ConnectionDetails {
             public string IPAddress;
             public int PortNumber;
 
-            internal ConnectionDetials(string ip, int port) {
+            internal ConnectionDetails(string ip, int port) {
                 IPAddress = ip;
                 PortNumber = port;
             }
 
             public override bool Equals(object obj) {
-                var other = obj as ConnectionDetials;
+                var other = obj as ConnectionDetails;
                 if (other == null) {
                     return false;
                 }

@@ -60,7 +60,7 @@ namespace ASCOM.DalroTix.UI.TemperatureCompensation
             // the dialog is shown.
             initialConfiguration = focuser.CurrentConfiguration;
 
-            var coefficeints = initialConfiguration.TemperatureCoefficients;
+            var coefficients = initialConfiguration.TemperatureCoefficients;
 
             int index = 0;
             // The keys are added A to E and never removed, so the loop index lines up with the
@@ -71,13 +71,13 @@ namespace ASCOM.DalroTix.UI.TemperatureCompensation
 
                 controlPair.ModeControl.Checked = mode == initialConfiguration.TemperatureCompensationMode;
 
-                if (index < coefficeints.Count)
+                if (index < coefficients.Count)
                 {
                     // Maximum and Minimum are set before Value, so a stored coefficient outside the
                     // designer's default range is taken.
                     controlPair.CoefficientControl.Maximum = focuser.MaxPositionInSteps;
                     controlPair.CoefficientControl.Minimum = -focuser.MaxPositionInSteps;
-                    controlPair.CoefficientControl.Value = coefficeints[index];
+                    controlPair.CoefficientControl.Value = coefficients[index];
                     controlPair.CoefficientControl.Enabled = true;
                     controlPair.NameControl.Enabled = true;
                 }
